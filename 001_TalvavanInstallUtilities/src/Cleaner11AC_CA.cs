@@ -1,0 +1,20 @@
+using Microsoft.Deployment.WindowsInstaller;
+using Microsoft.Win32;
+
+namespace Talvavan.InstallUtilities
+{
+    /// <summary>
+    /// Custom action entry point; always reports success to Windows Installer, so a failed cleanup
+    /// never aborts setup.
+    /// </summary>
+    public class Cleaner11AC_CA
+    {
+        [CustomAction]
+        public static ActionResult Clean11AC(Session session)
+        {
+            ILogger logger = new InstallLogger(session);
+            Cleaner11AC.Clean(logger);
+            return ActionResult.Success;
+        }
+    }
+}

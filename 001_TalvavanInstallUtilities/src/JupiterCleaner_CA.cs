@@ -1,0 +1,20 @@
+using Microsoft.Deployment.WindowsInstaller;
+using Microsoft.Win32;
+
+namespace Talvavan.InstallUtilities
+{
+    public class JupiterCleaner_CA
+    {
+        /// <summary>
+        /// Always returns success regardless of cleanup outcome, keeping leftovers from blocking
+        /// installation.
+        /// </summary>
+        [CustomAction]
+        public static ActionResult CleanJupiter(Session session)
+        {
+            ILogger logger = new InstallLogger(session);
+            JupiterCleaner.CleanJupiter(logger);
+            return ActionResult.Success;
+        }
+    }
+}

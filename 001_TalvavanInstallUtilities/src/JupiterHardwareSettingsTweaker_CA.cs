@@ -1,0 +1,19 @@
+using Microsoft.Deployment.WindowsInstaller;
+using Microsoft.Win32;
+
+namespace Talvavan.InstallUtilities
+{
+    public class JupiterHardwareSettingsTweaker_CA
+    {
+        /// <summary>
+        /// Always reports success, so a tweak that does not apply never fails the install.
+        /// </summary>
+        [CustomAction]
+        public static ActionResult TweakJupiter(Session session)
+        {
+            ILogger logger = new InstallLogger(session);
+            JupiterHardwareSettingsTweaker.ExecuteTweak(logger);
+            return ActionResult.Success;
+        }
+    }
+}

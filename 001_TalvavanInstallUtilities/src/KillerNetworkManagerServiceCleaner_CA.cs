@@ -1,0 +1,19 @@
+using Microsoft.Deployment.WindowsInstaller;
+using Microsoft.Win32;
+
+namespace Talvavan.InstallUtilities
+{
+    public class KillerNetworkManagerServiceCleaner_CA
+    {
+        /// <summary>
+        /// Always returns success; leftover service removal is best effort and never stops setup.
+        /// </summary>
+        [CustomAction]
+        public static ActionResult CleanKillerNetworkManagerService(Session session)
+        {
+            ILogger logger = new InstallLogger(session);
+            KillerNetworkManagerServiceCleaner.CleanKillerNetworkManagerService(logger);
+            return ActionResult.Success;
+        }
+    }
+}

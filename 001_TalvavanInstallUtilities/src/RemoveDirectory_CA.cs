@@ -1,0 +1,19 @@
+using Microsoft.Deployment.WindowsInstaller;
+using Microsoft.Win32;
+
+namespace Talvavan.InstallUtilities
+{
+    public class RemoveDirectory_CA
+    {
+        /// <summary>
+        /// Always reports success; data folder removal never fails the installation.
+        /// </summary>
+        [CustomAction]
+        public static ActionResult CleanKillerData(Session session)
+        {
+            ILogger logger = new InstallLogger(session);
+            RemoveDirectory.CleanKillerData(logger);
+            return ActionResult.Success;
+        }
+    }
+}

@@ -1,0 +1,105 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Security.Cryptography;
+using System.Text;
+using DevExpress.XtraEditors;
+using NetworkManager.Utilities;
+
+namespace NetworkManager
+{
+    class RulesUpdater
+    {
+        private const string KEYFILE = "http://static.rules.example/AppMD5.oml";
+        private const string RULEFILE = "http://static.rules.example/AppRules.oml";
+
+        private string GetFolder()
+        {
+            string folder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Talvavan\\";
+
+            return folder;
+        }
+
+        private string GetMD5String(string _sSrc)
+        {
+            byte[] SrcByte = Encoding.UTF8.GetBytes(_sSrc);
+
+            using (MD5 md5 = MD5.Create())
+            {
+                byte[] hash = md5.ComputeHash(SrcByte);
+
+                return string.Join("", hash.Select(x => x.ToString("X2")));
+            }
+        }
+
+        private bool CheckMD5()
+        {
+            using (WebClient wc = new WebClient())
+            {
+                string webFile = wc.DownloadString(KEYFILE);
+                string localMD5File = File.ReadAllText(GetFolder() + "GameDetect.oml");
+
+                string localFile = GetMD5String(localMD5File);
+
+                return webFile != localFile;
+            }
+        }
+
+        public void Update()
+        {
+            try
+            {
+                if (CheckMD5())
+                {
+                    if (!UpdateFile())
+                    {
+                        XtraMessageBox.Show(Translator.TR("There was a problem while updating."));
+                    }
+                    else
+                    {
+                        XtraMessageBox.Show(Translator.TR("Your files are now updated."));
+                    }
+                }
+                else
+                {
+                    XtraMessageBox.Show(Translator.TR("Everything is up to date."));
+                }
+            }
+            catch
+            {
+                XtraMessageBox.Show(Translator.TR("There was a problem while updating."));
+            }
+        }
+
+        private bool UpdateFile()
+        {
+            string folder = GetFolder();
+
+            using (WebClient wc = new WebClient())
+            {
+                File.Delete(folder + "__$semaphore$");
+                File.Delete(folder + "__$temp$.oml");
+                try
+                {
+                    wc.DownloadFile(RULEFILE, folder + "__$temp$.oml");
+                }
+                catch (WebException)
+                {
+                    File.Delete(folder + "__$temp$.oml");
+                    return false;
+                }
+                catch
+                {
+                    File.Delete(folder + "__$temp$.oml");
+                    return false;
+                }
+
+                var fileStream = File.Create(folder + "__$semaphore$");
+                fileStream.Close();
+            }
+
+            return true;
+        }
+    }
+}

@@ -1,0 +1,230 @@
+using System;
+using System.Windows;
+using System.ComponentModel;
+using System.Windows.Controls;
+using System.Windows.Threading;
+using System.Diagnostics;
+using System.IO;
+using Microsoft.Win32;
+namespace TalvoDor
+{
+    /// <summary>
+    /// Interaction logic for MainWindow.xaml
+    /// </summary>
+    public partial class MainWindow : Window
+    {
+        /// <summary>
+        /// One worker for the window's lifetime; the Start handler subscribes to its DoWork event.
+        /// </summary>
+        private BackgroundWorker worker = new BackgroundWorker();
+
+        public MainWindow()
+        {
+            InitializeComponent();
+
+        }
+
+        /// <summary>
+        /// Each click adds another DoWork handler to the same worker, so a later run executes every
+        /// handler added so far.
+        /// </summary>
+        private void button1_Click(object sender, RoutedEventArgs e)
+        {
+                worker.DoWork += (s,ef) =>
+                {
+                    try
+                    {
+                        // DoWork runs on a thread pool thread, so these CheckAccess calls normally
+                        // fail and the work is marshalled through the dispatcher.
+                        if (btnStart.CheckAccess())
+                        {
+                            btnStart.IsEnabled = false;
+                        }
+                        else
+                        {
+                            // Send priority with a synchronous Invoke makes the button disable
+                            // before the slow commands start.
+                            base.Dispatcher.Invoke(DispatcherPriority.Send, new Action(() =>
+                            {
+                                btnStart.IsEnabled = false;
+                            }));
+                        }
+                        if (ProgressBar.CheckAccess())
+                        {
+                            ProgressBar.IsIndeterminate=true;
+                        }
+                        else
+                        {
+                            base.Dispatcher.Invoke(DispatcherPriority.Send, new Action(() =>
+                            {
+                                ProgressBar.IsIndeterminate=true;
+                            }));
+                        }
+
+                        ProcessData pd = new ProcessData();
+
+                        string exe;
+                        string exe2;
+                        string arguments;
+                        string version;
+                        string arguments2;
+                        string info;
+
+                        exe = Path.GetFullPath(string.Format("{0}\\kstat.exe", ProcessData.system32));
+                        exe2 = Path.GetFullPath(string.Format("{0}\\ipconfig.exe", ProcessData.system32));
+
+                        arguments = "-v";
+                        arguments2 = "/all";
+                        // Fixed install path; when the file is absent the version text is reported
+                        // instead of failing.
+                        info = "C:\\Program Files\\Talvavan Pritebex\\Network Manager\\NetworkManager.exe";
+
+                        if (File.Exists(info))
+                        {
+                            FileVersionInfo myFileVersionInfo = FileVersionInfo.GetVersionInfo(info);
+                            version = myFileVersionInfo.ProductVersion;
+                        }
+                        else
+                        {
+                            version = "Unable to determine Software Version";
+                        }
+
+                        // Only the dispatcher branch matters in practice; both append the version
+                        // line and a separator.
+                        if (outputData.CheckAccess())
+                        {
+                            outputData.AppendText(string.Format("Software Version: {0}\n\n",version));
+                            ProgressBar.IsIndeterminate=true;
+                            outputData.AppendText(ProcessData.BREAKER);
+                        }
+                        else
+                        {
+                            base.Dispatcher.Invoke(DispatcherPriority.Send, new Action(() =>
+                            {
+                                outputData.AppendText(string.Format("Software Version: {0}\n\n",version));
+                                outputData.AppendText(ProcessData.BREAKER);
+                            }));
+                        }
+
+                    // Runs on the background thread so the window stays responsive while the
+                    // command executes.
+                    string temp = pd.executeCommand(exe,arguments);
+                    if (outputData.CheckAccess())
+                    {
+                        outputData.AppendText(String.Format("Starting \"{0}\" with arguments \"{1}\"\r\n", exe,arguments));
+                        ProgressBar.IsIndeterminate=true;
+                        outputData.AppendText(ProcessData.BREAKER);
+                    }
+                    else
+                    {
+                        // The captured output is appended only inside the dispatcher branch, which
+                        // is the one taken from the worker thread.
+                        base.Dispatcher.Invoke(DispatcherPriority.Send, new Action(() =>
+                        {
+                            outputData.AppendText(String.Format("Starting \"{0}\" with arguments \"{1}\"\r\n", exe,arguments));
+                            outputData.AppendText(temp);
+                            outputData.AppendText(ProcessData.BREAKER);
+                        }));
+                    }
+
+                    // Reuses temp; each Invoke is synchronous, so the previous value has already
+                    // been appended before it is overwritten.
+                    temp = pd.executeCommand(exe2,arguments2);
+
+
+                    if (outputData.CheckAccess())
+                    {
+                        outputData.AppendText(String.Format("Starting \"{0}\" with arguments \"{1}\"\r\n", exe2,arguments2));
+                        ProgressBar.IsIndeterminate=true;
+                        outputData.AppendText(ProcessData.BREAKER);
+                    }
+                    else
+                    {
+                        base.Dispatcher.Invoke(DispatcherPriority.Send, new Action(() =>
+                        {
+                            outputData.AppendText(String.Format("Starting \"{0}\" with arguments \"{1}\"\r\n",exe2,arguments2));
+                            outputData.AppendText(temp);
+                            outputData.AppendText(ProcessData.BREAKER);
+                        }));
+                    }
+
+                    // Can take minutes because of the report polling, which is why the whole
+                    // sequence runs in the worker.
+                    temp = pd.executeDxDiag();
+
+                    if (outputData.CheckAccess())
+                    {
+                        ProgressBar.IsIndeterminate=true;
+                    }
+                    else
+                    {
+                        base.Dispatcher.Invoke(DispatcherPriority.Send, new Action(() =>
+                        {
+                            outputData.AppendText(temp);
+                        }));
+                    }
+                    // Save is enabled only after all sections have been appended, so a saved file
+                    // holds the full report.
+                    if (btnSave.CheckAccess())
+                    {
+                        btnSave.IsEnabled = true;
+                    }
+                    else
+                    {
+                        base.Dispatcher.Invoke(DispatcherPriority.Send, new Action(() =>
+                        {
+                            btnSave.IsEnabled = true;
+                        }));
+                    }
+
+                    if (ProgressBar.CheckAccess())
+                    {
+                        ProgressBar.IsIndeterminate=true;
+                    }
+                    else
+                    {
+                        // The indeterminate animation is turned off here, the path taken from the
+                        // worker thread.
+                        base.Dispatcher.Invoke(DispatcherPriority.Send, new Action(() =>
+                        {
+                            ProgressBar.IsIndeterminate=false;
+                        }));
+                    }
+                }
+                catch(InvalidOperationException error)
+                {
+                    // Only InvalidOperationException is caught here; other exceptions end the work
+                    // and are held by the worker rather than shown.
+                    MessageBox.Show(error.Message);
+                }
+            };
+
+            // The argument is passed to DoWork as its Argument and is not read by the handler.
+            worker.RunWorkerAsync(100);
+        }
+
+        private void btnSave_Click(object sender, RoutedEventArgs e)
+        {
+            SaveFileDialog dlg = new SaveFileDialog();
+            dlg.FileName = "DiagnosticData"; // Default file name
+            dlg.DefaultExt = ".txt"; // Default file extension
+            dlg.Filter = "Text documents (.txt)|*.txt"; // Filter files by extension
+
+            // Show save file dialog box
+            Nullable<bool> result = dlg.ShowDialog();
+
+            // Process save file dialog box results
+            if (result == true)
+            {
+                // Save document
+                string filename = dlg.FileName;
+                // Overwrites an existing file of the same name; the dialog asks the user to
+                // confirm that by default.
+                StreamWriter SaveFile = new StreamWriter(filename);
+                SaveFile.Write(outputData.Text);
+                SaveFile.Close();
+            }
+        }
+
+    }
+}
