@@ -13,7 +13,7 @@ namespace Talvavan.InstallUtilities
         public static ActionResult Clean11AC(Session session)
         {
             ILogger logger = new InstallLogger(session);
-            Cleaner11AC.Clean(logger);
+            Cleaner1535.Clean1535(logger);
             return ActionResult.Success;
         }
     }

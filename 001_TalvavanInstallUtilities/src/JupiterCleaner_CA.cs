@@ -13,7 +13,7 @@ namespace Talvavan.InstallUtilities
         public static ActionResult CleanJupiter(Session session)
         {
             ILogger logger = new InstallLogger(session);
-            JupiterCleaner.CleanJupiter(logger);
+            LOM8171Cleaner.CleanLOM8171(logger);
             return ActionResult.Success;
         }
     }

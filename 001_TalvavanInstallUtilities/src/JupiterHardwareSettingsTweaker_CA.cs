@@ -12,7 +12,7 @@ namespace Talvavan.InstallUtilities
         public static ActionResult TweakJupiter(Session session)
         {
             ILogger logger = new InstallLogger(session);
-            JupiterHardwareSettingsTweaker.ExecuteTweak(logger);
+            RomeHardwareSettingsTweaker.ExecuteTweak(logger);
             return ActionResult.Success;
         }
     }

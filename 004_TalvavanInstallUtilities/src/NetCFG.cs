@@ -106,9 +106,7 @@ namespace Talvavan.InstallUtilities
         /// <returns>True if the command finished within the timeout.</returns>
         public bool DeleteService(ILogger logger, string description)
         {
-            // No space is inserted between -u and the description, so the caller's text is
-            // appended directly to the switch.
-            process.StartInfo.Arguments = "-u" + description;
+            process.StartInfo.Arguments = "-u " + description;
             process.Start();
             bool success = process.WaitForExit(this.Timeout);
             if (!success)
