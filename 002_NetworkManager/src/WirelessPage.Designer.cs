@@ -212,6 +212,7 @@ namespace NetworkManager
             this.m_kAccessPoint.Size = new System.Drawing.Size(27, 20);
             this.m_kAccessPoint.TabIndex = 12;
             this.m_kAccessPoint.Text = "XXX";
+            this.m_kAccessPoint.Click += new System.EventHandler(this.OnShowAPs);
             // 
             // labelControl16
             // 

@@ -21,7 +21,6 @@ using NetworkManager.ServerAPI;
 using NetworkManager.Applications;
 
 using DevExpress.XtraBars;
-using NetworkManager.Network;
 
 namespace NetworkManager.CustomControls
 {

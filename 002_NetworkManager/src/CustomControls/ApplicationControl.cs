@@ -19,7 +19,6 @@ using NetworkManager.ServerAPI;
 using NetworkManager.Applications;
 
 using DevExpress.XtraBars;
-using NetworkManager.Network;
 
 
 namespace NetworkManager.CustomControls

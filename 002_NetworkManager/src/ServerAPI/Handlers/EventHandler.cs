@@ -19,7 +19,7 @@ namespace NetworkManager.ServerAPI.Handlers
 			
             // Only the trace prefix depends on the event type; every event, add or not, is
             // forwarded the same way.
-            if(eEventType == DeviceEventType.m_eDeviceAdd)
+            if(eEventType == DeviceEventType.AcquiredDevice)
             {
                 QUARALORTrace.DMsg("*]]]]]]]]]]]]]]]]]]]]]]]]]]]]]]]]]] Device Priority: " + iDeviceId + " p=" + iPrio);
             }

@@ -1,0 +1,26 @@
+using System;
+using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
+using NetworkManager.ServerAPI;
+using NetworkManager.Utilities;
+
+namespace NetworkManager
+{
+    static class Program
+    {
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            Localizer.Active = new QUARALORLocalizer();
+
+            // The form is made first, so the interface starts on a thread that already pumps
+            // WinForms messages and raises its events there.
+            MainForm kForm = new MainForm();
+            QUARALORInterface.Instance.Start();
+            Application.Run(kForm);
+        }
+    }
+}
