@@ -151,8 +151,13 @@ namespace NetworkManagerService
                         Console.WriteLine("recv {0} dev={1} data={2}", sOp, Dev(kKey.Item1), kKey.Item2);
                         if (eOp == Op.CMsg_UnRegisterDeviceStat)
                             s_kRegs.Remove(kKey);
-                        else if (s_kRegs.Add(kKey) && s_kStats.ContainsKey(kKey))
-                            SendStat(kKey);
+                        else
+                        {
+                            // Each registration is answered with the current value.
+                            s_kRegs.Add(kKey);
+                            if (s_kStats.ContainsKey(kKey))
+                                SendStat(kKey);
+                        }
                         break;
                     case Op.CMsg_RegisterBwcStats:
                         Console.WriteLine("recv " + sOp);
