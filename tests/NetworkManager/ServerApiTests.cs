@@ -156,7 +156,46 @@ namespace NetworkManager.Tests
 
             SendGlobalStats(7000, 9000);
             m_kClient.WaitFor(() => aBars[0].Maximum == 9000 && aBars[1].Maximum == 7000);
+
+            // With the priority port on, an online row takes the colour of its adapter's place.
+            m_kClient.SendDevice(DeviceEventType.AcquiredDevice, 0x10, DeviceType.Wired, "Ethernet", -100);
+            m_kClient.Send(OpCode.SMsg_SetPriorityPort, w => w.Write(1));
+            m_kClient.WaitFor(() => kRow.BackColor == Utilities.Constants.WiredColor);
+            m_kClient.Send(OpCode.SMsg_SetPriorityPort, w => w.Write(0));
+            m_kClient.WaitFor(() => kRow.BackColor == Utilities.Constants.AppControlBg);
             m_kClient.Ui(() => kRow.Dispose());
+        }
+
+        [Fact]
+        public void WifiTileShowsNoConnectionUntilItHasAnAddressAndAConnectedAccessPoint()
+        {
+            DevExpress.XtraEditors.TileItemElement kElement = m_kClient.Ui(() =>
+                new Tiles.WifiTile(new DeviceInfo(0x40, DeviceType.Wireless, "Wireless")).m_kTile.Elements[0]);
+            m_kClient.Send(OpCode.SMsg_ApClearList, w => { });
+            m_kClient.Send(OpCode.SMsg_ApAdd, w => { w.Write("HomeNet"); w.Write("HomeNet"); w.Write(true); });
+            m_kClient.Send(OpCode.SMsg_DeviceStat, w => { w.Write(0x40UL); w.Write((int)DeviceData.AddressIPV4); w.Write(0xC0A80115u); });
+            m_kClient.WaitFor(() => kElement.Image == null);
+
+            m_kClient.Send(OpCode.SMsg_ApUpdate, w => { w.Write("HomeNet"); w.Write("HomeNet"); w.Write(false); });
+            m_kClient.WaitFor(() => kElement.Image != null);
+        }
+
+        [Fact]
+        public void SpeedTestPausesTheLimiterAndClosesWithTheModalWindows()
+        {
+            m_kClient.Send(OpCode.SMsg_BwcStats, w => { w.Write(300); w.Write(600); w.Write(true); });
+            m_kClient.WaitFor(() => QUARALORInterface.Instance.GlobalStats.Enabled);
+
+            SpeedTestPopup kPopup = m_kClient.Ui(() => new SpeedTestPopup());
+            m_kClient.Ui(() => kPopup.Show());
+            BinaryReader r = m_kClient.Expect(OpCode.CMsg_BwcSetGlobalStats);
+            Assert.Equal("-32 -32 False", r.ReadInt32() + " " + r.ReadInt32() + " " + r.ReadBoolean());
+            Assert.True(UI.Settings.GetRunInitialSpeedTest());
+
+            m_kClient.Ui(() => ModalWindowController.Instance.CloseModalWindows());
+            m_kClient.WaitFor(() => kPopup.IsDisposed);
+            r = m_kClient.Expect(OpCode.CMsg_BwcSetGlobalStats);
+            Assert.Equal("-32 -32 True", r.ReadInt32() + " " + r.ReadInt32() + " " + r.ReadBoolean());
         }
 
         [Fact]
