@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using Microsoft.Win32;
 
@@ -10,12 +9,13 @@ namespace Talvavan.InstallUtilities
         private const string ADAPTER_CLASS_KEY = @"SYSTEM\CurrentControlSet\Control\Class\{4d36e972-e325-11ce-bfc1-08002be10318}";
 
         /// <summary>
-        /// The device ids of KillerLOMTweaker and RomeHardwareSettingsTweaker, compared without
-        /// regard to case.
+        /// The device ids KillerLOMTweaker and RomeHardwareSettingsTweaker match, as they list them.
         /// </summary>
         private static string[] DeviceIds = {
             @"pci\ven_1969&dev_e091",
+            @"PCI\VEN_1969&DEV_E091",
             @"pci\ven_1969&dev_e0a1",
+            @"PCI\VEN_1969&DEV_E0A1",
             @"pci\ven_168c&dev_003e&subsys_15251a56",
             @"pci\ven_168c&dev_003e&subsys_15251a56&rev_20"
         };
@@ -36,7 +36,7 @@ namespace Talvavan.InstallUtilities
                     {
                         continue;
                     }
-                    if (id != null && DeviceIds.Contains(id, StringComparer.OrdinalIgnoreCase))
+                    if (id != null && DeviceIds.Contains(id))
                     {
                         log.WriteLine("Adapter {0} has MatchingDeviceId {1}, returning true.", name, id);
                         return true;

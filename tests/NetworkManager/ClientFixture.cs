@@ -143,6 +143,7 @@ namespace NetworkManager.Tests
         public void Dispose()
         {
             m_kListener.Stop();
+            m_kUi.Invoke(new Action(Application.ExitThread));
         }
     }
 
