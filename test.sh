@@ -16,4 +16,4 @@ dotnet build Talvavan.sln -c Release -nologo -v quiet
 packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: *//')
 export MONO_IOMAP=all
 xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
-    tests/bin/Release/net48/Tests.dll -parallel none
+    tests/bin/Release/net48/Tests.dll -parallel none -noappdomain

@@ -27,7 +27,7 @@ namespace Talvavan.InstallUtilities
             Directory.CreateDirectory(Inf);
             Directory.CreateDirectory(Path.Combine(Root, "Temp"));
             foreach (var exe in new[] { "PnPutil.exe", "netcfg.exe" })
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, exe), Path.Combine(Windir, "system32", exe));
+                File.Copy(Path.Combine(Path.GetDirectoryName(typeof(WindowsFolder).Assembly.Location), exe), Path.Combine(Windir, "system32", exe));
         }
 
         public void Dispose()
