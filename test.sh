@@ -15,5 +15,9 @@ dotnet build Talvavan.sln -c Release -nologo -v quiet
 
 packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: *//')
 export MONO_IOMAP=all
-xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+# The tests get a registry of their own (HKCU under HOME, HKLM under MONO_REGISTRY_PATH), so the
+# one that the programs read stays as it was.
+scratch=$(mktemp -d)
+trap 'rm -rf "$scratch"' EXIT
+HOME=$scratch MONO_REGISTRY_PATH=$scratch/registry xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
     tests/bin/Release/net48/Tests.dll -parallel none -noappdomain

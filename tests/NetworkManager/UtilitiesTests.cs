@@ -71,9 +71,39 @@ namespace NetworkManager.Tests
         public void RulesUpdaterComparesTheRulesAndDownloadsNewOnes()
         {
             string sFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/Talvavan/";
-            Directory.CreateDirectory(sFolder);
-            File.WriteAllText(sFolder + "GameDetect.oml", "local rules");
-            File.Delete(sFolder + "__$semaphore$");
+            // The folder is the real one the client reads: what the test changes there is put back.
+            string[] aFiles = { "GameDetect.oml", "__$temp$.oml", "__$semaphore$" };
+            bool bExisted = Directory.Exists(sFolder);
+            byte[][] aSaved = aFiles.Select(f => File.Exists(sFolder + f) ? File.ReadAllBytes(sFolder + f) : null).ToArray();
+            try
+            {
+                CompareAndDownload(sFolder);
+            }
+            finally
+            {
+                for (int i = 0; i < aFiles.Length; i++)
+                {
+                    if (aSaved[i] == null)
+                    {
+                        File.Delete(sFolder + aFiles[i]);
+                    }
+                    else
+                    {
+                        File.WriteAllBytes(sFolder + aFiles[i], aSaved[i]);
+                    }
+                }
+                if (!bExisted)
+                {
+                    Directory.Delete(sFolder);
+                }
+            }
+        }
+
+        private void CompareAndDownload(string _sFolder)
+        {
+            Directory.CreateDirectory(_sFolder);
+            File.WriteAllText(_sFolder + "GameDetect.oml", "local rules");
+            File.Delete(_sFolder + "__$semaphore$");
             string sLocalMD5 = string.Join("", MD5.Create().ComputeHash(Encoding.UTF8.GetBytes("local rules")).Select(b => b.ToString("X2")));
 
             string sServerMD5 = "0123";
@@ -106,8 +136,8 @@ namespace NetworkManager.Tests
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + ((IPEndPoint)kProxy.LocalEndpoint).Port + "/");
 
             Assert.Contains("Your files are now updated.", UpdateAndReadMessage());
-            Assert.Equal("new rules", File.ReadAllText(sFolder + "__$temp$.oml"));
-            Assert.True(File.Exists(sFolder + "__$semaphore$"));
+            Assert.Equal("new rules", File.ReadAllText(_sFolder + "__$temp$.oml"));
+            Assert.True(File.Exists(_sFolder + "__$semaphore$"));
 
             sServerMD5 = sLocalMD5;
             Assert.Contains("Everything is up to date.", UpdateAndReadMessage());
