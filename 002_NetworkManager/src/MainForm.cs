@@ -10,11 +10,12 @@ using NetworkManager.Utilities;
 namespace NetworkManager
 {
     /// <summary>
-    /// The main window: a _Layout showing the home page first.
+    /// The main window: a _Layout showing the home page first, and Back while another page is up.
     /// </summary>
-    public class MainForm : XtraForm
+    public class MainForm : XtraForm, IChrome
     {
         private _Layout m_kLayout;
+        private SimpleButton m_kBack;
 
         public MainForm()
         {
@@ -26,6 +27,15 @@ namespace NetworkManager
             m_kLayout = new _Layout();
             m_kLayout.Dock = DockStyle.Fill;
             Controls.Add(m_kLayout);
+
+            m_kBack = new SimpleButton();
+            m_kBack.Text = Translator.TR("Back");
+            m_kBack.Dock = DockStyle.Top;
+            m_kBack.Height = 30;
+            m_kBack.Visible = false;
+            m_kBack.Click += OnBack;
+            Controls.Add(m_kBack);
+
             m_kLayout.Navigate(new HomePage(m_kLayout), null);
 
             QUARALORInterface.Instance.Disconnected += OnDisconnected;
@@ -43,6 +53,19 @@ namespace NetworkManager
             {
                 BeginInvoke(new MethodInvoker(() => new SpeedTestPopup().ShowDialog(this)));
             }
+        }
+
+        /// <summary>
+        /// The layout holds the pages it can return through, the home page at the bottom.
+        /// </summary>
+        void IChrome.Navigate(Control _kPrevious)
+        {
+            m_kBack.Visible = m_kLayout.Controls.Count > 1;
+        }
+
+        private void OnBack(object _kSender, EventArgs _e)
+        {
+            m_kLayout.Return();
         }
 
         private void OnDisconnected(object _kSender, EventArgs _e)

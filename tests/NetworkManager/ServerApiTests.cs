@@ -230,6 +230,26 @@ namespace NetworkManager.Tests
         }
 
         [Fact]
+        public void BackReturnsFromAPageToTheHomePage()
+        {
+            // The first global stats then find the speed test run, so the window opens none.
+            UI.Settings.SetRunInitialSpeedTest(true);
+            MainForm kForm = m_kClient.Ui(() => { MainForm f = new MainForm(); f.Show(); return f; });
+            SendGlobalStats(600, 900);
+            _Layout kLayout = m_kClient.Ui(() => kForm.Controls.OfType<_Layout>().Single());
+            SimpleButton kBack = m_kClient.Ui(() => kForm.Controls.OfType<SimpleButton>().Single());
+            Control kHome = m_kClient.Ui(() => kLayout.Controls.OfType<HomePage>().Single());
+            Assert.False(m_kClient.Ui(() => kBack.Visible));
+
+            m_kClient.Ui(() => kLayout.Navigate(new Control(), null));
+            m_kClient.WaitFor(() => kBack.Visible && !kHome.Visible);
+
+            m_kClient.Ui(() => kBack.PerformClick());
+            m_kClient.WaitFor(() => kHome.Visible && !kBack.Visible && kLayout.Controls.Count == 1);
+            m_kClient.Ui(() => kForm.Hide());
+        }
+
+        [Fact]
         public void AccessPointListShowsTheScannedNetworks()
         {
             string sFile = Path.GetTempFileName();

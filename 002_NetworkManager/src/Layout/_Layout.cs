@@ -8,7 +8,7 @@ namespace NetworkManager.Layout
     /// <summary>
     /// Hosts one page at a time. Navigate slides a new page in over the current one; Return closes
     /// the current page and shows the previous one. InActivate is raised whenever the current page
-    /// is left.
+    /// is left. The frame, where it is an IChrome, is told of each change of page.
     /// </summary>
     public class _Layout : UserControl, ITransitionTarget
     {
@@ -18,9 +18,11 @@ namespace NetworkManager.Layout
 
         public void Navigate(Control _kPage, object _kArgs)
         {
+            Control kPrevious = null;
             if (m_kPages.Count > 0)
             {
                 InActivate?.Invoke(this, EventArgs.Empty);
+                kPrevious = m_kPages.Peek();
             }
 
             Form kForm = _kPage as Form;
@@ -43,6 +45,7 @@ namespace NetworkManager.Layout
             }
 
             new Transition(_kPage, Width, 0).Start(this);
+            (ParentForm as IChrome)?.Navigate(kPrevious);
         }
 
         public void Return()
@@ -66,6 +69,7 @@ namespace NetworkManager.Layout
             Control kPrevious = m_kPages.Peek();
             kPrevious.Bounds = ClientRectangle;
             kPrevious.Visible = true;
+            (ParentForm as IChrome)?.Navigate(kPage);
         }
 
         void ITransitionTarget.OnStart(Transition _kTransition)
