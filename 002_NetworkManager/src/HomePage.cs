@@ -99,15 +99,24 @@ namespace NetworkManager
             kControl.Dock = DockStyle.Top;
             m_kAppControls[_kApp.m_sKey] = kControl;
             m_kApplications.Controls.Add(kControl);
+            // Rows docked at the top stack from the back of the controls, so a new row goes to the
+            // front to sit below the ones before it.
+            kControl.BringToFront();
         }
 
         /// <summary>
-        /// A row shows what it was made with, so a changed application gets a new row.
+        /// A row shows what it was made with, so a changed application gets a new row in its place.
         /// </summary>
         private void OnAppChanged(App _kApp)
         {
+            ApplicationControl kControl;
+            int iIndex = m_kAppControls.TryGetValue(_kApp.m_sKey, out kControl) ? m_kApplications.Controls.GetChildIndex(kControl) : 0;
             OnAppRemoved(_kApp);
             OnAppAdded(_kApp);
+            if (m_kAppControls.TryGetValue(_kApp.m_sKey, out kControl))
+            {
+                m_kApplications.Controls.SetChildIndex(kControl, iIndex);
+            }
         }
 
         private void OnAppRemoved(App _kApp)
