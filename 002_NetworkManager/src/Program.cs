@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
+using NetworkManager.Log;
 using NetworkManager.ServerAPI;
 using NetworkManager.Utilities;
 
@@ -9,8 +10,10 @@ namespace NetworkManager
     static class Program
     {
         [STAThread]
-        static void Main()
+        static void Main(string[] _aArgs)
         {
+            // -log appends the trace to NetworkManager.log in the Talvavan data folder.
+            QUARALORTrace.EnableLogging(Array.IndexOf(_aArgs, "-log") >= 0);
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
 
