@@ -1,7 +1,24 @@
-// A small stand-in for the network manager service, written from its caller (002's ServerAPI) and
-// shared/protocol.md. Usage: mono NetworkManagerService.exe <port> <scenario-file>
-// Serves one client at a time on 127.0.0.1:<port>; takes scenario lines from the file, then from
-// standard input; prints one line per message received.
+// A small stand-in for the network manager service, written from its caller: 002's
+// QUARALORInterface and the readers in its ServerAPI/Handlers give the wire format.
+// Usage: mono NetworkManagerService.exe <port> <scenario-file>
+// Serves one client at a time on 127.0.0.1:<port> and prints one line per message received. It
+// takes lines from the scenario file, then the same lines from standard input; each changes what
+// the service holds and, once the client has asked for it, sends that to the client. Blank lines
+// and lines starting with # are skipped; ids may be written 0x-hex.
+//   device <id> <wired|wireless> <priority> <name...>   an adapter is acquired (SMsg_NewEvent)
+//   lose <id>                                           the adapter is lost
+//   stat <id> <DeviceData> <value>                      a statistic; IPv4 dotted, Mac in hex; sent
+//                                                       when the client registers for it and on
+//                                                       every later change
+//   globalstats <up> <down> <true|false>                the global limits and whether they apply
+//   app <key> <device id> <priority> <up> <down> <online> <blocked> <description...>
+//                                                       adds an application, or changes one
+//   appstats <key> <current up> <current down> <total up> <total down>
+//   delapp <key>  |  clearapps                          removes one application, or all
+//   ap <name...> <connected true|false>  |  clearaps    adds or updates an access point, or clears
+//   priorityport <0|1>
+// What the client sends back (global limits, an application's settings) changes the service's own
+// state, so a later registration is answered with it.
 using System;
 using System.Collections.Generic;
 using System.IO;

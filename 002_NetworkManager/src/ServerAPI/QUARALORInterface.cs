@@ -14,10 +14,12 @@ using NetworkManager.UI;
 namespace NetworkManager.ServerAPI
 {
     /// <summary>
-    /// The link to the network manager service (shared/protocol.md). A background thread connects,
-    /// reads whole messages and posts each to the UI thread that called Start, where its handler
-    /// runs, so every event and stat callback is raised on that thread. When the link drops it
-    /// raises Disconnected and connects again every few seconds.
+    /// The link to the network manager service over TCP on loopback. Each message, both ways, is an
+    /// Int32 length of what follows, an Int32 OpCode and its payload, all as BinaryWriter writes
+    /// them; the payloads are those this class sends and the ServerAPI/Handlers classes read. A
+    /// background thread connects, reads whole messages and posts each to the UI thread that called
+    /// Start, where its handler runs, so every event and stat callback is raised on that thread.
+    /// When the link drops it raises Disconnected and connects again every few seconds.
     /// </summary>
     public class QUARALORInterface
     {
