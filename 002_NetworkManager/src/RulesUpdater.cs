@@ -11,8 +11,11 @@ namespace NetworkManager
 {
     class RulesUpdater
     {
-        private const string KEYFILE = "http://static.rules.example/AppMD5.oml";
-        private const string RULEFILE = "http://static.rules.example/AppRules.oml";
+        private const string KEYFILE = "https://static.rules.example/AppMD5.oml";
+        private const string RULEFILE = "https://static.rules.example/AppRules.oml";
+
+        // The server's MD5 of the rules, which a download must match before it is left for the service.
+        private string m_sServerMD5;
 
         private string GetFolder()
         {
@@ -38,6 +41,7 @@ namespace NetworkManager
             using (WebClient wc = new WebClient())
             {
                 string webFile = wc.DownloadString(KEYFILE);
+                m_sServerMD5 = webFile;
                 string localMD5File = File.ReadAllText(GetFolder() + "GameDetect.oml");
 
                 string localFile = GetMD5String(localMD5File);
@@ -90,6 +94,12 @@ namespace NetworkManager
                     return false;
                 }
                 catch
+                {
+                    File.Delete(folder + "__$temp$.oml");
+                    return false;
+                }
+
+                if (GetMD5String(File.ReadAllText(folder + "__$temp$.oml")) != m_sServerMD5)
                 {
                     File.Delete(folder + "__$temp$.oml");
                     return false;

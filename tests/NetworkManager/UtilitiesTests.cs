@@ -106,7 +106,8 @@ namespace NetworkManager.Tests
             File.Delete(_sFolder + "__$semaphore$");
             string sLocalMD5 = string.Join("", MD5.Create().ComputeHash(Encoding.UTF8.GetBytes("local rules")).Select(b => b.ToString("X2")));
 
-            string sServerMD5 = "0123";
+            string sServerMD5 = string.Join("", MD5.Create().ComputeHash(Encoding.UTF8.GetBytes("new rules")).Select(b => b.ToString("X2")));
+            string sRules = "new rules";
             TcpListener kProxy = new TcpListener(IPAddress.Loopback, 0);
             kProxy.Start();
             new Thread(() =>
@@ -119,8 +120,8 @@ namespace NetworkManager.Tests
                         {
                             NetworkStream kStream = kClient.GetStream();
                             string sRequest = new StreamReader(kStream).ReadLine();
-                            string sBody = sRequest.StartsWith("GET http://static.rules.example/AppMD5.oml") ? sServerMD5
-                                : sRequest.StartsWith("GET http://static.rules.example/AppRules.oml") ? "new rules" : null;
+                            string sBody = sRequest.StartsWith("GET http://static.rules.test/AppMD5.oml") ? sServerMD5
+                                : sRequest.StartsWith("GET http://static.rules.test/AppRules.oml") ? sRules : null;
                             string sReply = sBody == null ? "HTTP/1.0 404 Not Found\r\nContent-Length: 0\r\n\r\n"
                                 : "HTTP/1.0 200 OK\r\nContent-Length: " + sBody.Length + "\r\n\r\n" + sBody;
                             byte[] aReply = Encoding.ASCII.GetBytes(sReply);
@@ -134,10 +135,19 @@ namespace NetworkManager.Tests
                 }
             }) { IsBackground = true }.Start();
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + ((IPEndPoint)kProxy.LocalEndpoint).Port + "/");
+            // The rules are fetched over HTTPS only; the test's server answers them in plain HTTP
+            // under a host of its own.
+            WebRequest.RegisterPrefix("https://static.rules.example/", new TestServerRequests());
 
             Assert.Contains("Your files are now updated.", UpdateAndReadMessage());
             Assert.Equal("new rules", File.ReadAllText(_sFolder + "__$temp$.oml"));
             Assert.True(File.Exists(_sFolder + "__$semaphore$"));
+
+            // A download that does not match the server's MD5 is not left for the service.
+            File.Delete(_sFolder + "__$semaphore$");
+            sRules = "new rul";
+            Assert.Contains("There was a problem while updating.", UpdateAndReadMessage());
+            Assert.False(File.Exists(_sFolder + "__$temp$.oml") || File.Exists(_sFolder + "__$semaphore$"));
 
             sServerMD5 = sLocalMD5;
             Assert.Contains("Everything is up to date.", UpdateAndReadMessage());
@@ -169,6 +179,14 @@ namespace NetworkManager.Tests
                 kTimer.Dispose();
                 return sMessage;
             });
+        }
+    }
+
+    class TestServerRequests : IWebRequestCreate
+    {
+        public WebRequest Create(Uri _kUri)
+        {
+            return WebRequest.CreateDefault(new Uri("http://static.rules.test" + _kUri.AbsolutePath));
         }
     }
 
