@@ -61,7 +61,9 @@ namespace NetworkManager
                 }
                 catch (Exception)
                 {
-                    kWindow.Invoke(new MethodInvoker(kWindow.Close));
+                    // A window without a handle (not yet created or already destroyed) has no
+                    // thread to post to; Close then only disposes it.
+                    kWindow.Close();
                 }
             }
             // The table is emptied only after every window has had Close posted; windows that

@@ -31,6 +31,9 @@ namespace NetworkManager
         int m_iUpload;
         int m_iDownload;
         bool m_bBwcEnabled;
+        int m_iSavedUpload;
+        int m_iSavedDownload;
+        bool m_bLimitsSent;
         int m_iElapsed;
         Point m_kOriginalLoc;
         Size m_kOriginalSize;
@@ -73,6 +76,8 @@ namespace NetworkManager
             m_bBwcEnabled   = NetworkManager.ServerAPI.QUARALORInterface.Instance.GlobalStats.Enabled;
             m_iUpload       = NetworkManager.ServerAPI.QUARALORInterface.Instance.GlobalStats.UpLimit;
             m_iDownload     = NetworkManager.ServerAPI.QUARALORInterface.Instance.GlobalStats.DownLimit;
+            m_iSavedUpload  = m_iUpload;
+            m_iSavedDownload = m_iDownload;
 
             if(m_bBwcEnabled)
             {
@@ -153,7 +158,7 @@ namespace NetworkManager
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Hand);
 
-                this.Dispose();
+                this.Close();
                 return;
             }
 
@@ -177,7 +182,7 @@ namespace NetworkManager
                     MessageBoxButtons.OK,
                     MessageBoxIcon.Hand);
 
-                this.Dispose();
+                this.Close();
                 return;
             }
 
@@ -233,8 +238,9 @@ namespace NetworkManager
             // construction if no result arrived.
             NetworkManager.ServerAPI.QUARALORInterface.Instance.GlobalStats.Update(m_iUpload, m_iDownload, true);
             NetworkManager.ServerAPI.QUARALORInterface.Instance.SendGlobalBWCStats();
+            m_bLimitsSent = true;
 
-            this.Dispose();
+            this.Close();
         }
 
         //-------------------------------------------------------------
@@ -242,10 +248,11 @@ namespace NetworkManager
         {
             m_kTimer.Stop();
 
-            // Limiting is turned back on with the same -32 values used when the test started.
-            NetworkManager.ServerAPI.QUARALORInterface.Instance.GlobalStats.Update(-32, -32, true);
+            // The user's own limits and state, read when the window opened, are put back.
+            NetworkManager.ServerAPI.QUARALORInterface.Instance.GlobalStats.Update(m_iSavedUpload, m_iSavedDownload, m_bBwcEnabled);
             NetworkManager.ServerAPI.QUARALORInterface.Instance.SendGlobalBWCStats();
-            this.Dispose();
+            m_bLimitsSent = true;
+            this.Close();
         }
 
         //-------------------------------------------------------------
@@ -266,10 +273,13 @@ namespace NetworkManager
             m_kBrowser.Dispose();
             System.GC.Collect();
 
-            // This runs on every close path, so the closing update and send happen even when the
-            // window is closed without pressing a button.
-            NetworkManager.ServerAPI.QUARALORInterface.Instance.GlobalStats.Update(-32, -32, true);
-            NetworkManager.ServerAPI.QUARALORInterface.Instance.SendGlobalBWCStats();
+            // This runs on every close path, so the user's own limits and state are put back when
+            // the window is closed without pressing a button.
+            if(!m_bLimitsSent)
+            {
+                NetworkManager.ServerAPI.QUARALORInterface.Instance.GlobalStats.Update(m_iSavedUpload, m_iSavedDownload, m_bBwcEnabled);
+                NetworkManager.ServerAPI.QUARALORInterface.Instance.SendGlobalBWCStats();
+            }
         }
 
         //-------------------------------------------------------------
@@ -297,7 +307,7 @@ namespace NetworkManager
                 float fX = kScreenBounds.Width * 0.9f;
                 float fY = kScreenBounds.Height * 0.9f;
                 this.Size = new Size((int)fX, (int)fY);
-                this.Location = new Point(10, (kScreenBounds.Height - this.Height) / 2);
+                this.Location = new Point(kScreenBounds.X + 10, kScreenBounds.Y + (kScreenBounds.Height - this.Height) / 2);
             }
             else
             {
