@@ -76,6 +76,7 @@ namespace NetworkManager
             {
                 m_kDeviceTiles.Remove(_e.DeviceId);
                 m_kTileGroup.Items.Remove(kTile.m_kTile);
+                kTile.Dispose();
             }
         }
 

@@ -336,7 +336,9 @@ namespace NetworkManager
 			_freq											/= 1000;
 			if (_freq > 2400 && _freq < 3000)
 			{
-				// 2.4ghz 
+				// 2.4ghz; channel 14 (2484) is off the 5 MHz steps of channels 1 to 13
+				if (_freq == 2484)
+					return 14;
 				return (int)((_freq - 2412) / 5) + 1;
 			}
 

@@ -236,10 +236,9 @@ namespace NetworkManager
         // ================================================
         void OnEvent(object sender, DeviceEventArgs e)
         {
-            // Any lost wireless device ends the page, not only the card shown here, because the
-            // event's device id is never compared.
+            // Losing the card shown here ends the page; other devices coming and going do not.
             if (e.EventType == DeviceEventType.LostDevice
-                && e.Type == DeviceType.Wireless)
+                && e.DeviceId == m_kDeviceInfo.DeviceId)
             {
                 // Detached before Return so that a second loss event during the transition cannot
                 // call Return again.
@@ -267,8 +266,10 @@ namespace NetworkManager
         // ================================================
         private void OnShowAPs(object sender, EventArgs e)
         {
-            AccessPointListDialog kDialog = new AccessPointListDialog();
-            kDialog.ShowDialog();
+            using (AccessPointListDialog kDialog = new AccessPointListDialog())
+            {
+                kDialog.ShowDialog();
+            }
         }
     }
 }

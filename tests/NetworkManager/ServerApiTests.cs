@@ -178,6 +178,12 @@ namespace NetworkManager.Tests
 
             m_kClient.Send(OpCode.SMsg_ApUpdate, w => { w.Write("HomeNet"); w.Write("HomeNet"); w.Write(false); });
             m_kClient.WaitFor(() => kElement.Image != null);
+
+            // The home page drops a lost adapter's tile, and the tile gives its statistics up.
+            m_kClient.Ui(() => new HomePage(new _Layout()));
+            m_kClient.SendDevice(DeviceEventType.AcquiredDevice, 0x41, DeviceType.Wireless, "Wireless", 4);
+            m_kClient.SendDevice(DeviceEventType.LostDevice, 0x41, DeviceType.Wireless, "Wireless", 4);
+            Assert.Equal(0x41UL, m_kClient.Expect(OpCode.CMsg_UnRegisterDeviceStat).ReadUInt64());
         }
 
         [Fact]
@@ -192,10 +198,22 @@ namespace NetworkManager.Tests
             Assert.Equal("-32 -32 False", r.ReadInt32() + " " + r.ReadInt32() + " " + r.ReadBoolean());
             Assert.True(UI.Settings.GetRunInitialSpeedTest());
 
+            // A window that never got a handle is closed with the others, and closing puts the
+            // user's limits back.
+            m_kClient.Ui(() => ModalWindowController.Instance.AddWindow(new XtraForm()));
             m_kClient.Ui(() => ModalWindowController.Instance.CloseModalWindows());
             m_kClient.WaitFor(() => kPopup.IsDisposed);
             r = m_kClient.Expect(OpCode.CMsg_BwcSetGlobalStats);
-            Assert.Equal("-32 -32 True", r.ReadInt32() + " " + r.ReadInt32() + " " + r.ReadBoolean());
+            Assert.Equal("300 600 True", r.ReadInt32() + " " + r.ReadInt32() + " " + r.ReadBoolean());
+
+            // Ignore and Close, shown with the results, puts back limiting that was off, with its limits.
+            m_kClient.Send(OpCode.SMsg_BwcStats, w => { w.Write(400); w.Write(700); w.Write(false); });
+            m_kClient.WaitFor(() => QUARALORInterface.Instance.GlobalStats.UpLimit == 400);
+            kPopup = m_kClient.Ui(() => { SpeedTestPopup p = new SpeedTestPopup(); p.Show(); return p; });
+            m_kClient.Ui(() => kPopup.Controls.Find("m_kResultsPanel", true)[0].Visible = true);
+            m_kClient.Ui(() => ((SimpleButton)kPopup.Controls.Find("m_kClose", true)[0]).PerformClick());
+            r = m_kClient.Expect(OpCode.CMsg_BwcSetGlobalStats);
+            Assert.Equal("400 700 False", r.ReadInt32() + " " + r.ReadInt32() + " " + r.ReadBoolean());
         }
 
         [Fact]
@@ -222,7 +240,7 @@ namespace NetworkManager.Tests
             m_kClient.WaitFor(() => kPage.Controls.Find("m_kSignalStrength", true)[0].Text == "72%");
             m_kClient.WaitFor(() => !kHome.Visible);
 
-            m_kClient.SendDevice(DeviceEventType.LostDevice, 0x31, DeviceType.Wireless, "Another", 3);
+            m_kClient.SendDevice(DeviceEventType.LostDevice, 0x30, DeviceType.Wireless, "Wireless Card", 3);
             m_kClient.WaitFor(() => kPage.IsDisposed && kHome.Visible);
             // Closing the page gives its statistics up.
             m_kClient.Expect(OpCode.CMsg_UnRegisterDeviceStat);

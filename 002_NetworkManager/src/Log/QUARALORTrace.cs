@@ -34,11 +34,12 @@ namespace NetworkManager.Log
                 // never throws to the caller.
                 try
                 {
-                    FileStream kFStream = new FileStream(sFName, FileMode.Append);
-                    StreamWriter kWriter = new StreamWriter(kFStream);
-                    kWriter.WriteLine(_sText);
-                    kWriter.Flush();
-                    kFStream.Close();
+                    using (FileStream kFStream = new FileStream(sFName, FileMode.Append))
+                    {
+                        StreamWriter kWriter = new StreamWriter(kFStream);
+                        kWriter.WriteLine(_sText);
+                        kWriter.Flush();
+                    }
                 }
                 catch (Exception)
                 {

@@ -7,7 +7,7 @@ namespace NetworkManager.Tiles
 	/// Base tile for one network adapter; shows a "no connection" icon until the adapter is both
 	/// connected and has a non-zero IPv4 address.
 	/// </summary>
-	public class DeviceTile : TileWrapper
+	public class DeviceTile : TileWrapper, IDisposable
     {
 		protected ServerAPI.DeviceInfo m_kDeviceInfo;
         public ServerAPI.DeviceInfo DEVICE { set { m_kDeviceInfo = value; } }
@@ -24,19 +24,25 @@ namespace NetworkManager.Tiles
 
 			m_kHandler = new ServerAPI.DeviceStatHandler(OnUpdateIpAddress);
 			// Subscribes to IPv4 address changes for this device; the same handler instance is
-			// kept so the finalizer can unregister it.
+			// kept so Dispose can unregister it.
 			ServerAPI.QUARALORInterface.Instance.RegisterDeviceStat(m_kDeviceInfo.DeviceId, ServerAPI.DeviceData.AddressIPV4, m_kHandler);
 			ServerAPI.QUARALORInterface.Instance.AccessPointsChanged += new EventHandler<EventArgs>(OnAccessPointChange);
 		}
 
-		/// <summary>
-		/// Unregisters the stat handler and the access point event when the tile is finalized.
-		/// </summary>
 		~DeviceTile()
+		{
+			Dispose();
+		}
+
+		/// <summary>
+		/// Unregisters the stat handler and the access point event when the tile is dropped; while
+		/// they are registered the interface keeps the tile, so the finalizer alone never runs.
+		/// </summary>
+		public virtual void Dispose()
 		{
 			ServerAPI.QUARALORInterface.Instance.UnRegisterDeviceStat(m_kDeviceInfo.DeviceId, ServerAPI.DeviceData.AddressIPV4, m_kHandler);
 			ServerAPI.QUARALORInterface.Instance.AccessPointsChanged -= new EventHandler<EventArgs>(OnAccessPointChange);
-
+			GC.SuppressFinalize(this);
 		}
 
 		/// <summary>
@@ -121,14 +127,15 @@ namespace NetworkManager.Tiles
 				ServerAPI.Handlers.DeviceStatAddressIPV4 Data = _a.Data as ServerAPI.Handlers.DeviceStatAddressIPV4;
 				m_uIpAddress = Data.AddressUInt32;
 				// Address 0 means no address, so the adapter is treated as disconnected regardless
-				// of access point state.
+				// of access point state; any other address leaves a wireless adapter to its access
+				// points.
 				if (m_uIpAddress == 0)
 				{
 					m_bConnected = false;
 				}
 				else
 				{
-					m_bConnected = true;
+					OnAccessPointChange(this, EventArgs.Empty);
 				}
 				UpdateIcon();
 			}

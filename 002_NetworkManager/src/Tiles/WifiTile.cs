@@ -33,6 +33,12 @@ namespace NetworkManager.Tiles
 
         }
 
+		public override void Dispose()
+		{
+			ServerAPI.QUARALORInterface.Instance.UnRegisterDeviceStat(m_kDeviceInfo.DeviceId, ServerAPI.DeviceData.SignalStrength, m_kSignalHandler);
+			base.Dispose();
+		}
+
 		private void OnUpdateSignal(ServerAPI.DeviceStatArgs _a)
 		{
 			ServerAPI.Handlers.DeviceStatSignalStrength Data = _a.Data as ServerAPI.Handlers.DeviceStatSignalStrength;

@@ -123,10 +123,11 @@ namespace NetworkManager.Utilities
 
 		public bool Load(string _sName)
 		{
+			FileStream kFile = null;
 			try
 			{
 				// Open the file
-				FileStream kFile = new FileStream(_sName, FileMode.Open, FileAccess.Read);
+				kFile = new FileStream(_sName, FileMode.Open, FileAccess.Read);
 
 				BinaryReader kReader = new BinaryReader(kFile);
 
@@ -164,6 +165,12 @@ namespace NetworkManager.Utilities
 			catch (Exception _e)
 			{
 				return false;
+			}
+			finally
+			{
+				// Also closes the file when a wrong header or a read error ends the load early.
+				if (kFile != null)
+					kFile.Close();
 			}
 
 			return true;

@@ -17,7 +17,7 @@ using NETworkManager.Utilities;
 using ExecutionPolicy = NETworkManager.Models.PowerShell.ExecutionPolicy;
 using IList_string = ABI.System.Collections.Generic.IListMethods<string>;
 using IReadOnlyList_string = ABI.System.Collections.Generic.IReadOnlyListMethods<string>;
-using IEnumerable_char = ABI.System.Collections.Generic.IEnumerableMethods<System.Collections.Generic.IEnumerable<char>>;
+using IEnumerable_char = ABI.System.Collections.Generic.IEnumerableMethods<char>;
 using IReadOnlyList_System_Collections_Generic_IEnumerable_char_ = ABI.System.Collections.Generic.IReadOnlyListMethods<System.Collections.Generic.IEnumerable<char>>;
 using global::System.Collections.Generic;
 using global::System;
