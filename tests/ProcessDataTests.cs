@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace TalvoDor
@@ -40,6 +42,35 @@ namespace TalvoDor
 
             Assert.StartsWith("Starting \"", output);
             Assert.Contains("dxdiag.exe\" does not exist.\r\n", output);
+        }
+
+        [Fact]
+        public void ExecuteDxDiagReadsTheFinishedReportFromATempFolderWithASpace()
+        {
+            // A dxdiag that takes the report's Windows path as one argument after /t, starts the
+            // report and finishes it a moment later.
+            var dxdiag = ProcessData.system32.Replace('\\', '/') + "/dxdiag.exe";
+            File.WriteAllText(dxdiag, "#!/bin/sh\n[ $# -eq 4 ] || exit 1\nf=$(printf '%s' \"$4\" | tr '\\\\' /)\n"
+                + "echo 'System Information' > \"$f\"\nsleep 2\necho 'Display Devices' >> \"$f\"\n");
+            Process.Start("chmod", "+x " + dxdiag).WaitForExit();
+            var temp = Path.Combine(Path.GetTempPath(), "talvodor temp " + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(temp);
+            var savedTemp = Environment.GetEnvironmentVariable("TEMP");
+            Environment.SetEnvironmentVariable("TEMP", temp);
+            try
+            {
+                var run = Task.Run(() => new ProcessData().executeDxDiag());
+
+                Assert.True(run.Wait(TimeSpan.FromSeconds(30)), "dxdiag's report was not read");
+                Assert.Contains("System Information\nDisplay Devices\n", run.Result);
+                Assert.False(File.Exists(Path.Combine(temp, "dxdiag.log")));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TEMP", savedTemp);
+                File.Delete(dxdiag);
+                Directory.Delete(temp, true);
+            }
         }
     }
 }

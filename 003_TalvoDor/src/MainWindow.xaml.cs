@@ -191,10 +191,9 @@ namespace TalvoDor
                         }));
                     }
                 }
-                catch(InvalidOperationException error)
+                catch(Exception error)
                 {
-                    // Only InvalidOperationException is caught here; other exceptions end the work
-                    // and are held by the worker rather than shown.
+                    // Any failure of a run is shown rather than held by the worker.
                     MessageBox.Show(error.Message);
                 }
             };

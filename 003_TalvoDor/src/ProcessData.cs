@@ -27,7 +27,7 @@ namespace TalvoDor
 
             string exe = Path.GetFullPath(string.Format("{0}\\dxdiag.exe", system32));
             string tempfile = Path.GetFullPath(string.Format("{0}\\dxdiag.log", Environment.GetEnvironmentVariable("TEMP")));
-            string arguments = string.Format("/whql:off /dontskip /t {0}", tempfile);
+            string arguments = string.Format("/whql:off /dontskip /t \"{0}\"", tempfile);
 
             newstring.Write(String.Format("Starting \"{0}\" with arguments \"{1}\"\r\n", exe, arguments));
 
@@ -61,21 +61,23 @@ namespace TalvoDor
             process.Start();
 
             int exittimer = 0;
-            // Polls up to 500 times at 1250 ms, so a missing report can block this thread for
-            // about 625 seconds before giving up.
-            while (!File.Exists(tempfile) && exittimer < 500)
+            // Polls up to 500 times at 1250 ms until the report exists and dxdiag, which creates it
+            // before writing it, has exited, so a missing report can block this thread for about
+            // 625 seconds before giving up.
+            while ((!File.Exists(tempfile) || !process.HasExited) && exittimer < 500)
             {
                 System.Threading.Thread.Sleep(1250);
                 exittimer++;
             }
+            process.Dispose();
 
             if (File.Exists(tempfile))
             {
-                StreamReader sr = null;
                 // The third argument lets a byte order mark override the system default encoding.
-                sr = new StreamReader(tempfile,Encoding.Default,true);
-                newstring.Write(sr.ReadToEnd());
-                sr.Close();
+                using (StreamReader sr = new StreamReader(tempfile,Encoding.Default,true))
+                {
+                    newstring.Write(sr.ReadToEnd());
+                }
                 try
                 {
                     // The report is deleted after reading so the next run's existence check starts
