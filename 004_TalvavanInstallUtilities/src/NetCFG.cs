@@ -57,8 +57,10 @@ namespace Talvavan.InstallUtilities
             process.StartInfo.Arguments = "-s n";
             process.Start();
             string retvalue;
-            // Output is read only after the wait, so on a timeout the log line is written, the
-            // process is killed, and whatever it printed is still returned.
+            // Output is read while netcfg runs, so a long listing cannot fill the pipe and stall it;
+            // on a timeout the log line is written, the process is killed, and whatever it printed
+            // is still returned.
+            var output = process.StandardOutput.ReadToEndAsync();
             bool success = process.WaitForExit(this.Timeout);
             if (!success)
             {
@@ -66,7 +68,8 @@ namespace Talvavan.InstallUtilities
                 data.WriteLine(@"Execution timed out after ""{0} ms""", this.Timeout);
 
             }
-            retvalue = process.StandardOutput.ReadToEnd();
+            retvalue = output.Result;
+            process.Close();
             return retvalue;
         }
 
@@ -117,6 +120,7 @@ namespace Talvavan.InstallUtilities
                 throw new System.ExecutionEngineException(string.Format(@"Execution timed out after ""{0} ms""", this.Timeout));
             }
             string retData = process.StandardOutput.ReadToEnd();
+            process.Close();
             logger.Write(retData);
             return success;
         }

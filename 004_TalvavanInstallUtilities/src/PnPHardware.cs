@@ -128,9 +128,11 @@ namespace Talvavan.InstallUtilities
         public bool checkInfForString(string s)
         {
             string path = string.Format("{0}\\Inf\\{1}", Environment.GetEnvironmentVariable("WINDIR"), InfFile);
-            var stream = new StreamReader(path);
-            var contents = stream.ReadToEnd();
-            return contents.Contains(s);
+            using (var stream = new StreamReader(path))
+            {
+                var contents = stream.ReadToEnd();
+                return contents.Contains(s);
+            }
         }
 
         private static String PUBLISHER_NAME = "Published name :";

@@ -76,6 +76,9 @@ namespace Talvavan.InstallUtilities
         {
             process.StartInfo.Arguments = args;
             process.Start();
+            // Output is read while the child runs, so a listing larger than the pipe buffer cannot
+            // block it before it exits.
+            var output = process.StandardOutput.ReadToEndAsync();
             
             var killer = process.WaitForExit(Timeout);
 
@@ -87,9 +90,7 @@ namespace Talvavan.InstallUtilities
                 throw new ExecutionEngineException(String.Format("Execution timed out after \"{0} ms\"", Timeout));
             }
 
-            // Output is read only after exit, so a listing large enough to fill the pipe buffer
-            // can block the child until the timeout.
-            dataout = process.StandardOutput.ReadToEnd();
+            dataout = output.Result;
             data.Write(dataout);
             return killer;
         }

@@ -8,10 +8,10 @@ namespace Talvavan.InstallUtilities
     public class RemoveDirectory
     {
         /// <summary>
-        /// Unlike PnPUtil, sysnative is chosen on any 64-bit OS, and that folder exists only for
-        /// 32-bit processes.
+        /// Plain system32 path, because the scheduled command runs at logon outside this process's
+        /// redirection, where sysnative does not exist.
         /// </summary>
-        public static string CMD_EXE = Path.GetFullPath(String.Format(@"{0}\{1}\cmd.exe", Environment.GetEnvironmentVariable("WINDIR"), Environment.Is64BitOperatingSystem ? "sysnative" : "system32"));
+        public static string CMD_EXE = Path.GetFullPath(String.Format(@"{0}\system32\cmd.exe", Environment.GetEnvironmentVariable("WINDIR")));
 
         /// <summary>
         /// Removes what it can now; anything left is scheduled through RunOnce for removal after

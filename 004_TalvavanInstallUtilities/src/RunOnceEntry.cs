@@ -28,6 +28,7 @@ namespace Talvavan.InstallUtilities
             }
             // OpenSubKey returns null if the key is missing, and this call would then throw.
             runonce.SetValue(key, command);
+            runonce.Close();
         }
     }
 }

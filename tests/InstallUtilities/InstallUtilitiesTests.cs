@@ -258,7 +258,7 @@ namespace Talvavan.InstallUtilities
                     chattr.WaitForExit();
             }
 
-            Assert.Equal(new[] { Path.Combine(w.Windir, "sysnative", "cmd.exe") + " /C rmdir /Q /S \"" + w.Data + "\"" }, RunOnce());
+            Assert.Equal(new[] { Path.Combine(w.Windir, "system32", "cmd.exe") + " /C rmdir /Q /S \"" + w.Data + "\"" }, RunOnce());
             Directory.Delete(w.Data, true);
         }
 
@@ -297,6 +297,20 @@ namespace Talvavan.InstallUtilities
 
             var system32 = Path.Combine(w.Windir, "system32");
             Assert.Equal(new[] { Path.Combine(system32, "pnputil.exe") + "  -d \"oem5.inf\"", Path.Combine(system32, "netcfg.exe") + " -u tv_filter" }, RunOnce());
+        }
+
+        [Fact]
+        public void ListingsLongerThanAPipeHoldsAreReadWhole()
+        {
+            var description = new string('d', 4000);
+            for (int i = 0; i < 30; i++)
+            {
+                Key(NETSERVICES + @"\" + i.ToString("0000"), "ComponentId", "svc" + i, "DriverDesc", description);
+                Inf("oem" + i + ".inf", description, "{4d36e974-e325-11ce-bfc1-08002be10318}", "03/01/2016,1.1.0.2");
+            }
+
+            Assert.Equal(30, new NetCFG { Timeout = 10000 }.ListServices(log).Split('\n').Count(l => l.Contains(description)));
+            Assert.Equal(30, new PnPUtil { Timeout = 10000 }.ListDrivers(log).Split('\n').Count(l => l.Contains(description)));
         }
 
         [Fact]
