@@ -1,5 +1,4 @@
 using Microsoft.Deployment.WindowsInstaller;
-using Microsoft.Win32;
 
 namespace Talvavan.InstallUtilities
 {
