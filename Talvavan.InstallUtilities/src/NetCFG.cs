@@ -52,7 +52,7 @@ namespace Talvavan.InstallUtilities
         /// <returns>
         /// String output is a large string that will contain all the services registered with a <em>netcfg -s n</em> command.
         /// </returns>
-        public string ListServices(ILogger data)
+        public string ListServices(ILogger logger)
         {
             process.StartInfo.Arguments = "-s n";
             process.Start();
@@ -65,7 +65,7 @@ namespace Talvavan.InstallUtilities
             if (!success)
             {
                 process.Kill();
-                data.WriteLine(@"Execution timed out after ""{0} ms""", this.Timeout);
+                logger.WriteLine(@"Execution timed out after ""{0} ms""", this.Timeout);
 
             }
             retvalue = output.Result;
@@ -89,12 +89,9 @@ namespace Talvavan.InstallUtilities
         {
             ++keyNumber;
             string removeService = string.Format("RemoveService{0}",keyNumber);
-            string outputFile = System.IO.Path.GetFullPath(string.Format("{0}\\{1}", System.Environment.GetEnvironmentVariable("TEMP"), removeService + ".log"));
-            // The format has two placeholders, so outputFile is passed but never appears in the
-            // command.
-            string command= string.Format("{0} -u {1}",ContextInsensitiveNetCFG_exe, description, outputFile);
+            string command= string.Format("{0} -u {1}",ContextInsensitiveNetCFG_exe, description);
             
-            logger.WriteLine(@"Creating Value {0}\{1} assigning the value {2}", @"SOFTWARE\Microsoft\Windows\CurrentVersion\RunOnce", removeService, command);
+            logger.WriteLine(@"Creating Value {0}\{1} assigning the value {2}", RunOnceEntry.RUNONCE_KEY, removeService, command);
             RunOnceEntry.CreateRunOnceEntry(removeService, command);
             
 

@@ -34,15 +34,15 @@ namespace Talvavan.InstallUtilities
             Timeout = 45000;
         }
 
-        public String ListDrivers(ILogger data)
+        public String ListDrivers(ILogger logger)
         {
             String dataout;
-            Execute(data, "-e", out dataout);
+            Execute(logger, "-e", out dataout);
             return dataout;
         }
 
-        public int DeleteDriver(ILogger data, String description) {
-            return DeleteDriver(data, description, true);
+        public int DeleteDriver(ILogger logger, String description) {
+            return DeleteDriver(logger, description, true);
         }
 
         /// <summary>
@@ -61,7 +61,6 @@ namespace Talvavan.InstallUtilities
             
 
             var key = String.Format("RemoveDriver{0}", keyNumber);
-            var logfile = Path.GetFullPath(String.Format(@"{0}\{1}", Environment.GetEnvironmentVariable("TEMP"), key + ".log"));
             // Quotes are stripped so the name cannot break out of the quoted argument. With force
             // false an empty slot leaves a double space.
             var value = String.Format (@"{0} {1} -d ""{2}""", ContextInsensitivePnPUtil_exe, force ? "-f" : "", (description ?? "").Replace("\"", ""));
@@ -72,7 +71,7 @@ namespace Talvavan.InstallUtilities
         }
 
 
-        private bool Execute(ILogger data, String args, out String dataout)
+        private bool Execute(ILogger logger, String args, out String dataout)
         {
             process.StartInfo.Arguments = args;
             process.Start();
@@ -80,19 +79,19 @@ namespace Talvavan.InstallUtilities
             // block it before it exits.
             var output = process.StandardOutput.ReadToEndAsync();
             
-            var killer = process.WaitForExit(Timeout);
+            var exited = process.WaitForExit(Timeout);
 
             // WaitForExit returned false, meaning the timeout elapsed while the process was still
             // running.
-            if (!killer)
+            if (!exited)
             {
                 process.Kill();
                 throw new ExecutionEngineException(String.Format("Execution timed out after \"{0} ms\"", Timeout));
             }
 
             dataout = output.Result;
-            data.Write(dataout);
-            return killer;
+            logger.Write(dataout);
+            return exited;
         }
     }
 }
