@@ -29,16 +29,16 @@ namespace Talvavan.InstallUtilities
         public static int CleanLOM8161(ILogger log)
         {
             log.WriteLine("Starting CleanLOM8161");
-            HardwareCleaner hc = new HardwareCleaner(new List<FileInfo>(files) , RegistryKeys);
-            int result = hc.Clean(log);
+            HardwareCleaner cleaner = new HardwareCleaner(new List<FileInfo>(files) , RegistryKeys);
+            int result = cleaner.Clean(log);
             log.WriteLine("Completed CleanLOM8161");
 
             // Only the top level of the Windows inf folder is scanned, and only oem*.inf files,
             // which are the third-party packages.
             var inffolder = Path.GetFullPath(String.Format("{0}\\inf", Environment.GetEnvironmentVariable("WINDIR")));
-            var hwDriversToRemove = HardwareDriver.detectHardware(inffolder, "oem*.inf", SearchOption.TopDirectoryOnly);
-            log.WriteLine("Parsing Complete: drivers = " + hwDriversToRemove.Count());
-            foreach(var hw in hwDriversToRemove)
+            var drivers = HardwareDriver.detectHardware(inffolder, "oem*.inf", SearchOption.TopDirectoryOnly);
+            log.WriteLine("Parsing Complete: drivers = " + drivers.Count());
+            foreach(var hw in drivers)
             {
                 // Both a vendor string and one of the version fragments must appear, so a matching
                 // package of any other version is left in place.

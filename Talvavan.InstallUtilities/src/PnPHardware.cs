@@ -19,7 +19,7 @@ namespace Talvavan.InstallUtilities
         public static PnPHardware[] parseHardware(string s)
         {
             List<string> bucket = new List<string>();
-            List<PnPHardware> consts = new List<PnPHardware>();
+            List<PnPHardware> records = new List<PnPHardware>();
 
             StringReader stringReader = new StringReader(s);
 
@@ -34,16 +34,16 @@ namespace Talvavan.InstallUtilities
                 if (line.Equals(""))
                 {
                     // Consecutive blank lines each add an empty record as well.
-                    consts.Add(new PnPHardware(bucket.ToArray()));
+                    records.Add(new PnPHardware(bucket.ToArray()));
                     bucket.Clear();
                     continue;
                 }
 
                 bucket.Add(line);
             }
-            consts.Add(new PnPHardware(bucket.ToArray()));
+            records.Add(new PnPHardware(bucket.ToArray()));
 
-            return consts.ToArray();
+            return records.ToArray();
 
         }
 

@@ -85,8 +85,8 @@ namespace Talvavan.InstallUtilities
             // cleared once per directory visited.
             String[] RegistryKeys = { @"HKEY_CURRENT_USER\Software\Talvavan\QUARALOR" };
             log.WriteLine("Deleting Network Manager Registry Data");
-            var rc = new HardwareCleaner(new List<FileInfo>(),RegistryKeys);
-            rc.Clean(log);
+            var cleaner = new HardwareCleaner(new List<FileInfo>(),RegistryKeys);
+            cleaner.Clean(log);
             log.WriteLine("Completed Registry Key deletion");
             return removecnt;
 

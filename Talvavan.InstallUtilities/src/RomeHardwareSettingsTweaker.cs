@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Talvavan.InstallUtilities;
 using Microsoft.Win32;
 
 namespace Talvavan.InstallUtilities
@@ -17,14 +16,14 @@ namespace Talvavan.InstallUtilities
             var conditions = new List<KeyValuePair<string, string>>();
             conditions.Add(new KeyValuePair<string, string>("MatchingDeviceId", @"pci\ven_168c&dev_003e&subsys_15251a56"));
             conditions.Add(new KeyValuePair<string, string>("MatchingDeviceId", @"pci\ven_168c&dev_003e&subsys_15251a56&rev_20"));
-            var noDWvalues = new List<KeyValuePair<string, string>>();
-            var necessary = new List<KeyValuePair<string, string>>();
-            var dwnecessary = new List<KeyValuePair<string, uint>>();
+            var valuesToRemove = new List<KeyValuePair<string, string>>();
+            var newStringValues = new List<KeyValuePair<string, string>>();
+            var newDwordValues = new List<KeyValuePair<string, uint>>();
             // Requires wowEnable as a DWORD of 1. No values are listed for removal.
-            dwnecessary.Add(new KeyValuePair<string, uint>("wowEnable", (uint)1));
+            newDwordValues.Add(new KeyValuePair<string, uint>("wowEnable", 1));
 
-            var svtweaker = new HardwareSettingsTweaker(necessary, dwnecessary, noDWvalues, path, root, conditions);
-            svtweaker.ExecuteTweak(log);
+            var tweaker = new HardwareSettingsTweaker(newStringValues, newDwordValues, valuesToRemove, path, root, conditions);
+            tweaker.ExecuteTweak(log);
 
 
         }
@@ -40,14 +39,14 @@ namespace Talvavan.InstallUtilities
             var conditions = new List<KeyValuePair<string, string>>();
             conditions.Add(new KeyValuePair<string, string>("MatchingDeviceId", @"pci\ven_168c&dev_003e&subsys_15251a56"));
             conditions.Add(new KeyValuePair<string, string>("MatchingDeviceId", @"pci\ven_168c&dev_003e&subsys_15251a56&rev_20"));
-            var noDWvalues = new List<KeyValuePair<string, string>>();
-            noDWvalues.Add(new KeyValuePair<string, string>("wowEnable", null));
-            var necessary = new List<KeyValuePair<string, string>>();
-            var dwnecessary = new List<KeyValuePair<string, uint>>();
-            dwnecessary.Add(new KeyValuePair<string, uint>("wowEnable", (uint)0));
+            var valuesToRemove = new List<KeyValuePair<string, string>>();
+            valuesToRemove.Add(new KeyValuePair<string, string>("wowEnable", null));
+            var newStringValues = new List<KeyValuePair<string, string>>();
+            var newDwordValues = new List<KeyValuePair<string, uint>>();
+            newDwordValues.Add(new KeyValuePair<string, uint>("wowEnable", 0));
 
-            var svtweaker = new HardwareSettingsTweaker(necessary, dwnecessary, noDWvalues, path, root, conditions);
-            svtweaker.ExecuteTweak(log);
+            var tweaker = new HardwareSettingsTweaker(newStringValues, newDwordValues, valuesToRemove, path, root, conditions);
+            tweaker.ExecuteTweak(log);
 
 
         }

@@ -20,8 +20,8 @@ namespace Talvavan.InstallUtilities
             {
                 // Opens the 64-bit view so a 32-bit process does not write to the WOW6432Node copy
                 // of RunOnce.
-                var finder = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
-                runonce = finder.OpenSubKey(RUNONCE_KEY, true);
+                var localMachine64 = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64);
+                runonce = localMachine64.OpenSubKey(RUNONCE_KEY, true);
             }
             else {
                 runonce = Registry.LocalMachine.OpenSubKey(RUNONCE_KEY, true);
