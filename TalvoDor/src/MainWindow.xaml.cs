@@ -63,25 +63,25 @@ namespace TalvoDor
 
                         ProcessData pd = new ProcessData();
 
-                        string exe;
-                        string exe2;
-                        string arguments;
+                        string kstatExe;
+                        string ipconfigExe;
+                        string kstatArguments;
                         string version;
-                        string arguments2;
-                        string info;
+                        string ipconfigArguments;
+                        string networkManagerExe;
 
-                        exe = Path.GetFullPath(string.Format("{0}\\kstat.exe", ProcessData.system32));
-                        exe2 = Path.GetFullPath(string.Format("{0}\\ipconfig.exe", ProcessData.system32));
+                        kstatExe = Path.GetFullPath(string.Format("{0}\\kstat.exe", ProcessData.system32));
+                        ipconfigExe = Path.GetFullPath(string.Format("{0}\\ipconfig.exe", ProcessData.system32));
 
-                        arguments = "-v";
-                        arguments2 = "/all";
+                        kstatArguments = "-v";
+                        ipconfigArguments = "/all";
                         // Fixed install path; when the file is absent the version text is reported
                         // instead of failing.
-                        info = "C:\\Program Files\\Talvavan Pritebex\\Network Manager\\NetworkManager.exe";
+                        networkManagerExe = "C:\\Program Files\\Talvavan Pritebex\\Network Manager\\NetworkManager.exe";
 
-                        if (File.Exists(info))
+                        if (File.Exists(networkManagerExe))
                         {
-                            FileVersionInfo myFileVersionInfo = FileVersionInfo.GetVersionInfo(info);
+                            FileVersionInfo myFileVersionInfo = FileVersionInfo.GetVersionInfo(networkManagerExe);
                             version = myFileVersionInfo.ProductVersion;
                         }
                         else
@@ -108,10 +108,10 @@ namespace TalvoDor
 
                     // Runs on the background thread so the window stays responsive while the
                     // command executes.
-                    string temp = pd.executeCommand(exe,arguments);
+                    string output = pd.executeCommand(kstatExe,kstatArguments);
                     if (outputData.CheckAccess())
                     {
-                        outputData.AppendText(String.Format("Starting \"{0}\" with arguments \"{1}\"\r\n", exe,arguments));
+                        outputData.AppendText(String.Format("Starting \"{0}\" with arguments \"{1}\"\r\n", kstatExe,kstatArguments));
                         ProgressBar.IsIndeterminate=true;
                         outputData.AppendText(ProcessData.BREAKER);
                     }
@@ -121,20 +121,20 @@ namespace TalvoDor
                         // is the one taken from the worker thread.
                         base.Dispatcher.Invoke(DispatcherPriority.Send, new Action(() =>
                         {
-                            outputData.AppendText(String.Format("Starting \"{0}\" with arguments \"{1}\"\r\n", exe,arguments));
-                            outputData.AppendText(temp);
+                            outputData.AppendText(String.Format("Starting \"{0}\" with arguments \"{1}\"\r\n", kstatExe,kstatArguments));
+                            outputData.AppendText(output);
                             outputData.AppendText(ProcessData.BREAKER);
                         }));
                     }
 
-                    // Reuses temp; each Invoke is synchronous, so the previous value has already
+                    // Reuses output; each Invoke is synchronous, so the previous value has already
                     // been appended before it is overwritten.
-                    temp = pd.executeCommand(exe2,arguments2);
+                    output = pd.executeCommand(ipconfigExe,ipconfigArguments);
 
 
                     if (outputData.CheckAccess())
                     {
-                        outputData.AppendText(String.Format("Starting \"{0}\" with arguments \"{1}\"\r\n", exe2,arguments2));
+                        outputData.AppendText(String.Format("Starting \"{0}\" with arguments \"{1}\"\r\n", ipconfigExe,ipconfigArguments));
                         ProgressBar.IsIndeterminate=true;
                         outputData.AppendText(ProcessData.BREAKER);
                     }
@@ -142,15 +142,15 @@ namespace TalvoDor
                     {
                         base.Dispatcher.Invoke(DispatcherPriority.Send, new Action(() =>
                         {
-                            outputData.AppendText(String.Format("Starting \"{0}\" with arguments \"{1}\"\r\n",exe2,arguments2));
-                            outputData.AppendText(temp);
+                            outputData.AppendText(String.Format("Starting \"{0}\" with arguments \"{1}\"\r\n",ipconfigExe,ipconfigArguments));
+                            outputData.AppendText(output);
                             outputData.AppendText(ProcessData.BREAKER);
                         }));
                     }
 
                     // Can take minutes because of the report polling, which is why the whole
                     // sequence runs in the worker.
-                    temp = pd.executeDxDiag();
+                    output = pd.executeDxDiag();
 
                     if (outputData.CheckAccess())
                     {
@@ -160,7 +160,7 @@ namespace TalvoDor
                     {
                         base.Dispatcher.Invoke(DispatcherPriority.Send, new Action(() =>
                         {
-                            outputData.AppendText(temp);
+                            outputData.AppendText(output);
                         }));
                     }
                     // Save is enabled only after all sections have been appended, so a saved file
@@ -219,9 +219,9 @@ namespace TalvoDor
                 string filename = dlg.FileName;
                 // Overwrites an existing file of the same name; the dialog asks the user to
                 // confirm that by default.
-                StreamWriter SaveFile = new StreamWriter(filename);
-                SaveFile.Write(outputData.Text);
-                SaveFile.Close();
+                StreamWriter saveFile = new StreamWriter(filename);
+                saveFile.Write(outputData.Text);
+                saveFile.Close();
             }
         }
 

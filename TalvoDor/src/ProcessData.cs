@@ -23,13 +23,13 @@ namespace TalvoDor
         //Run dxdiag.exe
         public string executeDxDiag()
         {
-            StringWriter newstring = new StringWriter();
+            StringWriter output = new StringWriter();
 
             string exe = Path.GetFullPath(string.Format("{0}\\dxdiag.exe", system32));
             string tempfile = Path.GetFullPath(string.Format("{0}\\dxdiag.log", Environment.GetEnvironmentVariable("TEMP")));
             string arguments = string.Format("/whql:off /dontskip /t \"{0}\"", tempfile);
 
-            newstring.Write(String.Format("Starting \"{0}\" with arguments \"{1}\"\r\n", exe, arguments));
+            output.Write(String.Format("Starting \"{0}\" with arguments \"{1}\"\r\n", exe, arguments));
 
             // Any stale log is removed first, because the wait loop below treats the file's mere
             // existence as dxdiag having finished.
@@ -39,16 +39,16 @@ namespace TalvoDor
                 {
                     File.Delete(tempfile);
                 }
-                catch (Exception FileDelete)
+                catch (Exception deleteError)
                 {
-                    newstring.Write(String.Format("\tERROR Deleting file \"{0}\" \r\n {1}\r\n", tempfile, FileDelete.Message));
+                    output.Write(String.Format("\tERROR Deleting file \"{0}\" \r\n {1}\r\n", tempfile, deleteError.Message));
                 }
             }
 
             if (!File.Exists(exe))
             {
-                newstring.Write( String.Format("\tERROR: The file \"{0}\" does not exist.\r\n", exe));
-                return newstring.ToString();
+                output.Write( String.Format("\tERROR: The file \"{0}\" does not exist.\r\n", exe));
+                return output.ToString();
             }
 
             System.Diagnostics.ProcessStartInfo startinfo = new System.Diagnostics.ProcessStartInfo();
@@ -76,7 +76,7 @@ namespace TalvoDor
                 // The third argument lets a byte order mark override the system default encoding.
                 using (StreamReader sr = new StreamReader(tempfile,Encoding.Default,true))
                 {
-                    newstring.Write(sr.ReadToEnd());
+                    output.Write(sr.ReadToEnd());
                 }
                 try
                 {
@@ -84,28 +84,28 @@ namespace TalvoDor
                     // clean.
                     File.Delete(tempfile);
                 }
-                catch (Exception FileDelete)
+                catch (Exception deleteError)
                 {
-                    newstring.Write(String.Format("\tERROR Deleting file \"{0}\" \r\n {1}\r\n", tempfile, FileDelete.Message));
+                    output.Write(String.Format("\tERROR Deleting file \"{0}\" \r\n {1}\r\n", tempfile, deleteError.Message));
                 }
             }
             else
             {
-                newstring.Write(String.Format("\tERROR file \"{0}\" does not exist\r\n", tempfile));
+                output.Write(String.Format("\tERROR file \"{0}\" does not exist\r\n", tempfile));
             }
 
-            newstring.Write(BREAKER);
-            return newstring.ToString();
+            output.Write(BREAKER);
+            return output.ToString();
         }
 
         //Run ipconfig.exe or kstat.exe
         public string executeCommand(string executable, string args)
         {
-            StringWriter newstring = new StringWriter();
+            StringWriter output = new StringWriter();
             if (!File.Exists(executable))
             {
-                newstring.Write(String.Format("\tERROR: The file \"{0}\" does not exist.\r\n", executable));
-                return newstring.ToString();
+                output.Write(String.Format("\tERROR: The file \"{0}\" does not exist.\r\n", executable));
+                return output.ToString();
             }
 
             System.Diagnostics.ProcessStartInfo startinfo = new System.Diagnostics.ProcessStartInfo();
@@ -123,10 +123,10 @@ namespace TalvoDor
                 {
                     // Reads to end before the process is disposed; nothing waits for exit, so
                     // output ends when the child closes its stream.
-                    newstring.Write( sr.ReadToEnd());
+                    output.Write( sr.ReadToEnd());
                 }
             }
-            return newstring.ToString();
+            return output.ToString();
 
 
         }
