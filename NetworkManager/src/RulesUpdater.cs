@@ -19,9 +19,7 @@ namespace NetworkManager
 
         private string GetFolder()
         {
-            string folder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Talvavan\\";
-
-            return folder;
+            return Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Talvavan\\";
         }
 
         private string GetMD5String(string _sSrc)

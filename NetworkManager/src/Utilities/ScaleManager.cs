@@ -27,8 +27,7 @@ namespace NetworkManager.Utilities
         public static float Convert(float _fSize)
         {
             // The float overload multiplies by the ratio, so 12 at 144 DPI gives 8.
-            float fWidth = _fSize * m_fRatioX;
-            return fWidth;
+            return _fSize * m_fRatioX;
 
         }
 
@@ -36,8 +35,7 @@ namespace NetworkManager.Utilities
         {
             // The int overload divides by the ratio, so 100 at 144 DPI gives 150, truncated toward
             // zero.
-            int iWidth = (int)((float)_iSize / m_fRatioX);
-            return iWidth;
+            return (int)(_iSize / m_fRatioX);
         }
     }
 }
