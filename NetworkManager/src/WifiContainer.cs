@@ -88,20 +88,20 @@ namespace NetworkManager
 			public WifiAP
 			(
 				string											_sSSID,
-				int												_iStr,
+				int												_iStrength,
 				int												_iChannel,
 				byte[]											_aSSID,
 				Wlan.Dot11CipherAlgorithm						_eCipher,
-				WlanClient.WlanInterface						_kInterfcace,
+				WlanClient.WlanInterface						_kInterface,
 				Wlan.WlanAvailableNetwork						_kNetwork
 			)
 			{
 				aSSID											= _aSSID;
 				sSSID											= _sSSID;
-				iStrength										= _iStr;
+				iStrength										= _iStrength;
 				iChannel										= _iChannel;
                 eCipher                                         = _eCipher;
-				kInterface										= _kInterfcace;
+				kInterface										= _kInterface;
 				kNetwork										= _kNetwork;
 			}
 
@@ -133,11 +133,11 @@ namespace NetworkManager
 
 			public void Update
 			(
-				int												_iStr,
+				int												_iStrength,
 				int												_iChannel
 			)
 			{
-				iStrength										= _iStr;
+				iStrength										= _iStrength;
 				iChannel										= _iChannel;
 			}
 		}
