@@ -12,8 +12,8 @@ namespace NetworkManager.ServerAPI.Handlers
             // Consumed only to advance the stream; the value is not checked.
             _kReader.ReadUInt32();
             
-            // The int literal writes four bytes, followed by the four-byte marker.
-            _kOutput.Write(2);
+            // The OpCode is written as an Int32, followed by the four-byte marker.
+            _kOutput.Write((int)OpCode.CMsg_Version);
             _kOutput.Write(0xF0F0F0F0u);
         }
     }
