@@ -269,26 +269,24 @@ namespace NetworkManager
 			Log.QUARALORTrace.DMsg("====> CONNECTING TO: " + _kAP.sSSID + "...");
 			try
 			{
-                WifiAP kAP = _kAP;
-
                 // Open profiles need to be fixed manually
-                if (kAP.kNetwork.dot11DefaultCipherAlgorithm == Wlan.Dot11CipherAlgorithm.None)
+                if (_kAP.kNetwork.dot11DefaultCipherAlgorithm == Wlan.Dot11CipherAlgorithm.None)
                 {
-                    string sHexString = kAP.ToHexString();
+                    string sHexString = _kAP.ToHexString();
                     string sSSID =
-                        Encoding.ASCII.GetString(kAP.kNetwork.dot11Ssid.SSID, 0, (int)kAP.kNetwork.dot11Ssid.SSIDLength);
+                        Encoding.ASCII.GetString(_kAP.kNetwork.dot11Ssid.SSID, 0, (int)_kAP.kNetwork.dot11Ssid.SSIDLength);
                     string sProfile = string.Format(sOpenProfile, System.Security.SecurityElement.Escape(sSSID), sHexString);
-                    kAP.kInterface.SetProfile(Wlan.WlanProfileFlags.AllUser, sProfile, true);
+                    _kAP.kInterface.SetProfile(Wlan.WlanProfileFlags.AllUser, sProfile, true);
                 }
 
 
                 // The interface is remembered before connecting, so it is set even if Connect then
                 // throws.
-                m_kCurrentInterface = kAP.kInterface;
+                m_kCurrentInterface = _kAP.kInterface;
 
                 // The profile name passed is the SSID text, which matches the profile name written
                 // above for networks without a cipher.
-                kAP.kInterface.Connect(Wlan.WlanConnectionMode.Profile, Wlan.Dot11BssType.Any, _kAP.sSSID);
+                _kAP.kInterface.Connect(Wlan.WlanConnectionMode.Profile, Wlan.Dot11BssType.Any, _kAP.sSSID);
 				return true;
 			}
 			catch(Exception)
@@ -401,33 +399,32 @@ namespace NetworkManager
 						}
 					}
 
-					Wlan.WlanAvailableNetwork[] kAvaliableNetworks	=
+					Wlan.WlanAvailableNetwork[] kAvailableNetworks	=
 						kInterface.GetAvailableNetworkList(0);
 
-					foreach (Wlan.WlanAvailableNetwork kNetwork in kAvaliableNetworks)
+					foreach (Wlan.WlanAvailableNetwork kNetwork in kAvailableNetworks)
 					{
-						Wlan.WlanAvailableNetwork kAN				= kNetwork;
 						Wlan.WlanBssEntry[] aNetworks				=
 									kInterface.GetNetworkBssList(
-										kAN.dot11Ssid, 
-										kAN.dot11BssType,
+										kNetwork.dot11Ssid, 
+										kNetwork.dot11BssType,
 										true
 									);
 
 						foreach (Wlan.WlanBssEntry kEntry in aNetworks)
 						{
-							byte[]	aSSID								= kAN.dot11Ssid.SSID;
-							string	sSSID								= GetStringForSSID(kAN.dot11Ssid);
+							byte[]	aSSID								= kNetwork.dot11Ssid.SSID;
+							string	sSSID								= GetStringForSSID(kNetwork.dot11Ssid);
 
 							int	iChannel							= FrequencyToChannel(kEntry.chCenterFrequency);
 							int iSignalStrength						= (int) kEntry.linkQuality;
-							Wlan.Dot11CipherAlgorithm eCipher		= kAN.dot11DefaultCipherAlgorithm;
+							Wlan.Dot11CipherAlgorithm eCipher		= kNetwork.dot11DefaultCipherAlgorithm;
 							// Keyed by SSID text only, so two networks with the same name on
 							// different interfaces or BSS types collapse into one entry that keeps
 							// the first interface and network.
 							if (m_kWifiAPList.ContainsKey(sSSID) == false)
 							{
-								m_kWifiAPList[sSSID] = new WifiAP(sSSID, iSignalStrength, iChannel, aSSID, eCipher, kInterface, kAN);
+								m_kWifiAPList[sSSID] = new WifiAP(sSSID, iSignalStrength, iChannel, aSSID, eCipher, kInterface, kNetwork);
 							}
 							else
 							{
@@ -445,22 +442,22 @@ namespace NetworkManager
 						// seen, not the strongest.
 						aNetworks									=
 									kInterface.GetNetworkBssList(
-										kAN.dot11Ssid, 
-										kAN.dot11BssType,
+										kNetwork.dot11Ssid, 
+										kNetwork.dot11BssType,
 										false
 									);
 
 						foreach (Wlan.WlanBssEntry kEntry in aNetworks)
 						{
-							byte[]	aSSID								= kAN.dot11Ssid.SSID;
-							string	sSSID								= GetStringForSSID(kAN.dot11Ssid);
+							byte[]	aSSID								= kNetwork.dot11Ssid.SSID;
+							string	sSSID								= GetStringForSSID(kNetwork.dot11Ssid);
 
 							int	iChannel							= FrequencyToChannel(kEntry.chCenterFrequency);
 							int iSignalStrength						= (int) kEntry.linkQuality;
-							Wlan.Dot11CipherAlgorithm eCipher		= kAN.dot11DefaultCipherAlgorithm;
+							Wlan.Dot11CipherAlgorithm eCipher		= kNetwork.dot11DefaultCipherAlgorithm;
 							if (m_kWifiAPList.ContainsKey(sSSID) == false)
 							{
-								m_kWifiAPList[sSSID] = new WifiAP(sSSID, iSignalStrength, iChannel, aSSID, eCipher, kInterface, kAN);
+								m_kWifiAPList[sSSID] = new WifiAP(sSSID, iSignalStrength, iChannel, aSSID, eCipher, kInterface, kNetwork);
 							}
 							else
 							{
