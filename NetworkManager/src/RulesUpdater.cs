@@ -38,13 +38,13 @@ namespace NetworkManager
         {
             using (WebClient wc = new WebClient())
             {
-                string webFile = wc.DownloadString(KEYFILE);
-                m_sServerMD5 = webFile;
-                string localMD5File = File.ReadAllText(GetFolder() + "GameDetect.oml");
+                string sServerMD5 = wc.DownloadString(KEYFILE);
+                m_sServerMD5 = sServerMD5;
+                string sLocalRules = File.ReadAllText(GetFolder() + "GameDetect.oml");
 
-                string localFile = GetMD5String(localMD5File);
+                string sLocalMD5 = GetMD5String(sLocalRules);
 
-                return webFile != localFile;
+                return sServerMD5 != sLocalMD5;
             }
         }
 
