@@ -122,10 +122,10 @@ namespace NetworkManager.Tiles
 		{
 			try
 			{
-				// If the data is not an IPv4 stat, Data is null and the exception is logged and
+				// If the data is not an IPv4 stat, kAddress is null and the exception is logged and
 				// ignored, leaving the previous state.
-				ServerAPI.Handlers.DeviceStatAddressIPV4 Data = _a.Data as ServerAPI.Handlers.DeviceStatAddressIPV4;
-				m_uIpAddress = Data.AddressUInt32;
+				ServerAPI.Handlers.DeviceStatAddressIPV4 kAddress = _a.Data as ServerAPI.Handlers.DeviceStatAddressIPV4;
+				m_uIpAddress = kAddress.AddressUInt32;
 				// Address 0 means no address, so the adapter is treated as disconnected regardless
 				// of access point state; any other address leaves a wireless adapter to its access
 				// points.

@@ -41,21 +41,21 @@ namespace NetworkManager.Tiles
 
 		private void OnUpdateSignal(ServerAPI.DeviceStatArgs _a)
 		{
-			ServerAPI.Handlers.DeviceStatSignalStrength Data = _a.Data as ServerAPI.Handlers.DeviceStatSignalStrength;
-			int level = Data.SignalStrength;
+			ServerAPI.Handlers.DeviceStatSignalStrength kSignal = _a.Data as ServerAPI.Handlers.DeviceStatSignalStrength;
+			int iStrength = kSignal.SignalStrength;
 
 			// Maps signal strength to a bar count using strict greater-than thresholds: 95 gives
 			// 5, 71 gives 4, 70 gives 3, and 10 or less gives 0.
 			int iLevel = 0;
-			if (level > 90)
+			if (iStrength > 90)
 				iLevel = 5;
-			else if (level > 70)
+			else if (iStrength > 70)
 				iLevel = 4;
-			else if (level > 50)
+			else if (iStrength > 50)
 				iLevel = 3;
-			else if (level > 30)
+			else if (iStrength > 30)
 				iLevel = 2;
-			else if (level > 10)
+			else if (iStrength > 10)
 				iLevel = 1;
 
 			switch (iLevel)
