@@ -34,7 +34,7 @@ namespace NetworkManager.CustomControls
         {
             this.components = new System.ComponentModel.Container();
             this.m_kAppName = new DevExpress.XtraEditors.LabelControl();
-            this.m_kExampleTimer = new System.Windows.Forms.Timer(this.components);
+            this.m_kUpdateTimer = new System.Windows.Forms.Timer(this.components);
             this.m_kIcon = new System.Windows.Forms.PictureBox();
             this.m_kDownload = new NetworkManager.CustomControls.BandwidthBar();
             this.m_kUpload = new NetworkManager.CustomControls.BandwidthBar();
@@ -67,9 +67,9 @@ namespace NetworkManager.CustomControls
             this.m_kAppName.TabIndex = 1;
             this.m_kAppName.Text = "World of Warcraft";
             // 
-            // m_kExampleTimer
+            // m_kUpdateTimer
             // 
-            this.m_kExampleTimer.Tick += new System.EventHandler(this.OnTick);
+            this.m_kUpdateTimer.Tick += new System.EventHandler(this.OnTick);
             // 
             // m_kIcon
             // 
@@ -275,7 +275,7 @@ namespace NetworkManager.CustomControls
         private LabelControl m_kAppName;
         private BandwidthBar m_kUpload;
         private BandwidthBar m_kDownload;
-        private System.Windows.Forms.Timer m_kExampleTimer;
+        private System.Windows.Forms.Timer m_kUpdateTimer;
         private PictureBox m_kIcon;
         private DevExpress.XtraEditors.SimpleButton m_kBlockButton;
         private DevExpress.XtraEditors.DropDownButton m_kPriorityList;

@@ -79,7 +79,7 @@ namespace NetworkManager.CustomControls
             // skin's original text colour.
             m_uDefaultColor = this.m_kBlockButton.Appearance.ForeColor;
 
-            m_kExampleTimer.Start();
+            m_kUpdateTimer.Start();
 
             this.Anchor = (AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
             Appearance.BackColor = System.Drawing.Color.FromArgb(31, 31, 31);
