@@ -11,7 +11,7 @@ namespace NetworkManager.Layout
         protected double _from;
         protected double _to;
         protected double _value;
-        protected Stopwatch _elapsedMilliseconds;
+        protected Stopwatch _stopwatch;
 
         public TransitionBase(object target, double from, double to)
           : this(target, from, to, 500)
@@ -78,12 +78,12 @@ namespace NetworkManager.Layout
             {
                 // Timing starts on the first read, not at construction, and that first read
                 // returns 0.
-                if (_elapsedMilliseconds == null)
+                if (_stopwatch == null)
                 {
-                    _elapsedMilliseconds = Stopwatch.StartNew();
+                    _stopwatch = Stopwatch.StartNew();
                 }
 
-                return (int)_elapsedMilliseconds.ElapsedMilliseconds;
+                return (int)_stopwatch.ElapsedMilliseconds;
             }
         }
 
@@ -99,7 +99,7 @@ namespace NetworkManager.Layout
 
                 // This reads the clock again, so the ratio can reach 1 after the check above
                 // passed. For example, 250 ms of 500 gives 0.5.
-                float elapsed = (float)ElapsedMilliseconds / (float)Duration;
+                float elapsed = (float)ElapsedMilliseconds / Duration;
                 if (elapsed >= 1.0f)
                 {
                     return 1.0f;
