@@ -9,10 +9,10 @@ namespace NetworkManager.ServerAPI.Handlers
     /// </summary>
     public class DeviceStat
     {
-        private UInt64 m_iDeviceId;
+        private UInt64 m_uDeviceId;
         private DeviceData m_eDataType;
 
-        public UInt64 DeviceId { get { return m_iDeviceId; } }
+        public UInt64 DeviceId { get { return m_uDeviceId; } }
         public DeviceData DataType { get { return m_eDataType; } }
 
         /// <summary>
@@ -21,7 +21,7 @@ namespace NetworkManager.ServerAPI.Handlers
         /// </summary>
         public virtual void Init(UInt64 _iDevId, DeviceData _eData, BinaryReader _kReader)
         {
-            m_iDeviceId = _iDevId;
+            m_uDeviceId = _iDevId;
             m_eDataType = _eData;
         }
     }

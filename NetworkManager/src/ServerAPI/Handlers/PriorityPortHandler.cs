@@ -11,7 +11,7 @@ namespace NetworkManager.ServerAPI.Handlers
         {
             int iPriorityPort    = _kReader.ReadInt32();
             // Only the value 1 enables the priority port; 0, 2 or any other value disables it.
-            QUARALORInterface.Instance.UpdatePriorityPort( iPriorityPort == 1 ? true : false );
+            QUARALORInterface.Instance.UpdatePriorityPort( iPriorityPort == 1 );
         }
     }
 }
