@@ -39,8 +39,8 @@ namespace NetworkManager.CustomControls
 
         public NetworkManager.Applications.ApplicationData m_kApp;
         private bool m_bLastOnlineState;
-        private System.Drawing.Color m_uDefaultColor;
-        private System.Drawing.Color m_uBlockedColor = Color.FromArgb(255, 0, 0);
+        private System.Drawing.Color m_kDefaultColor;
+        private System.Drawing.Color m_kBlockedColor = Color.FromArgb(255, 0, 0);
 
         public ApplicationControl(NetworkManager.Applications.ApplicationData _kApp)
         {
@@ -77,7 +77,7 @@ namespace NetworkManager.CustomControls
 
             // Captured before UpdateState can turn the button red, so unblocking can restore the
             // skin's original text colour.
-            m_uDefaultColor = this.m_kBlockButton.Appearance.ForeColor;
+            m_kDefaultColor = this.m_kBlockButton.Appearance.ForeColor;
 
             m_kUpdateTimer.Start();
 
@@ -176,14 +176,14 @@ namespace NetworkManager.CustomControls
         {
             get
             {
-                var kPrio = m_kApp.Priority;
+                var iPrio = m_kApp.Priority;
                 // A negative stored priority reads as Normal. Positive out-of-range values pass
                 // through unchanged.
-                if (kPrio < 0)
+                if (iPrio < 0)
                 {
-                    kPrio = (int)AppPriority.Normal;
+                    iPrio = (int)AppPriority.Normal;
                 }
-                return kPrio;
+                return iPrio;
             }
         }
 
@@ -284,11 +284,11 @@ namespace NetworkManager.CustomControls
 
             if (m_kApp.Blocked)
             {
-                m_kBlockButton.Appearance.ForeColor = m_uBlockedColor;
+                m_kBlockButton.Appearance.ForeColor = m_kBlockedColor;
             }
             else
             {
-                m_kBlockButton.Appearance.ForeColor = m_uDefaultColor;
+                m_kBlockButton.Appearance.ForeColor = m_kDefaultColor;
             }
         }
 
