@@ -82,7 +82,7 @@ namespace NetworkManager.CustomControls
             m_kUpdateTimer.Start();
 
             this.Anchor = (AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
-            Appearance.BackColor = System.Drawing.Color.FromArgb(31, 31, 31);
+            Appearance.BackColor = Constants.AppControlBg;
             Appearance.Font = (new Font("Tahoma", 8F));
             Appearance.ForeColor = System.Drawing.Color.White;
             Appearance.Options.UseBackColor = true;
