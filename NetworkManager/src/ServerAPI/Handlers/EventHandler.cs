@@ -12,7 +12,7 @@ namespace NetworkManager.ServerAPI.Handlers
             // Field order and widths must match the sender exactly: 4, 8, 4 bytes, a string, then
             // 4.
             DeviceEventType eEventType  = (DeviceEventType)_kReader.ReadUInt32();
-            ulong           iDeviceId   = _kReader.ReadUInt64();
+            ulong           uDeviceId   = _kReader.ReadUInt64();
             DeviceType      eDeviceType = (DeviceType)_kReader.ReadUInt32();
             string          sDeviceName = _kReader.ReadString();
             int             iPrio       = _kReader.ReadInt32();
@@ -21,14 +21,14 @@ namespace NetworkManager.ServerAPI.Handlers
             // forwarded the same way.
             if(eEventType == DeviceEventType.AcquiredDevice)
             {
-                QUARALORTrace.DMsg("*]]]]]]]]]]]]]]]]]]]]]]]]]]]]]]]]]] Device Priority: " + iDeviceId + " p=" + iPrio);
+                QUARALORTrace.DMsg("*]]]]]]]]]]]]]]]]]]]]]]]]]]]]]]]]]] Device Priority: " + uDeviceId + " p=" + iPrio);
             }
             else
             {
-                QUARALORTrace.DMsg("<---------------------------------- Device Priority: " + iDeviceId + " p=" + iPrio);
+                QUARALORTrace.DMsg("<---------------------------------- Device Priority: " + uDeviceId + " p=" + iPrio);
             }
 
-            QUARALORInterface.Instance.OnEvent(eEventType, iDeviceId, eDeviceType, sDeviceName, iPrio);
+            QUARALORInterface.Instance.OnEvent(eEventType, uDeviceId, eDeviceType, sDeviceName, iPrio);
         }
     }
 }
