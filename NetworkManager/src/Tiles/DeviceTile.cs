@@ -10,7 +10,7 @@ namespace NetworkManager.Tiles
 	public class DeviceTile : TileWrapper, IDisposable
     {
 		protected ServerAPI.DeviceInfo m_kDeviceInfo;
-        public ServerAPI.DeviceInfo DEVICE { set { m_kDeviceInfo = value; } }
+        public ServerAPI.DeviceInfo Device { set { m_kDeviceInfo = value; } }
 
 		private ServerAPI.DeviceStatHandler m_kHandler;
 		private DevExpress.XtraEditors.TileItemElement  m_kElement;
