@@ -174,50 +174,50 @@ namespace NetworkManager
         // ================================================
         void OnUpdateWirelessLinkTx(DeviceStatArgs _a)
         {
-            var kLt = _a.Data as DeviceStatLinkTx;
+            var kLinkTx = _a.Data as DeviceStatLinkTx;
 
             // The value is shown with a fixed " Mbps" suffix, with no unit conversion, e.g. 300
             // becomes "300 Mbps".
-            m_kTransmitSpeed.Text = kLt.LinkTx.ToString() + " Mbps";
+            m_kTransmitSpeed.Text = kLinkTx.LinkTx.ToString() + " Mbps";
         }
         // ================================================
         void OnUpdateWirelessLinkRx(DeviceStatArgs _a)
         {
-            var kLr = _a.Data as DeviceStatLinkRx;
+            var kLinkRx = _a.Data as DeviceStatLinkRx;
 
-            m_kReceiveSpeed.Text = kLr.LinkRx.ToString() + " Mbps";
+            m_kReceiveSpeed.Text = kLinkRx.LinkRx.ToString() + " Mbps";
         }
         // ================================================
         void OnUpdateSignalStrength(DeviceStatArgs _a)
         {
-            var kSs = _a.Data as DeviceStatSignalStrength;
+            var kSignal = _a.Data as DeviceStatSignalStrength;
 
             // Shown as a percentage, e.g. 72 becomes "72%".
-            m_kSignalStrength.Text = kSs.SignalStrength.ToString() + "%";
+            m_kSignalStrength.Text = kSignal.SignalStrength.ToString() + "%";
         }
         // ================================================
         void OnUpdateAccessPoint(DeviceStatArgs _a)
         {
-            var kAp = _a.Data as DeviceStatAccessPoint;
+            var kAccessPoint = _a.Data as DeviceStatAccessPoint;
 
-            m_kAccessPoint.Text = kAp.AccessPoint;
-            QUARALORTrace.DMsg("---- " + kAp.AccessPoint);
+            m_kAccessPoint.Text = kAccessPoint.AccessPoint;
+            QUARALORTrace.DMsg("---- " + kAccessPoint.AccessPoint);
         }
         // ================================================
         void OnUpdateBand(DeviceStatArgs _a)
         {
-            var kB = _a.Data as DeviceStatWirelessBand;
+            var kBand = _a.Data as DeviceStatWirelessBand;
 
-            m_kBand.Text = kB.Band;
-            QUARALORTrace.DMsg("---- " + kB.Band);
+            m_kBand.Text = kBand.Band;
+            QUARALORTrace.DMsg("---- " + kBand.Band);
         }
         // ================================================
         void OnUpdateMode(DeviceStatArgs _a)
         {
-            var kM = _a.Data as DeviceStatWirelessMode;
+            var kMode = _a.Data as DeviceStatWirelessMode;
 
-            m_kMode.Text = kM.Mode;
-            QUARALORTrace.DMsg("---- " + kM.Mode);
+            m_kMode.Text = kMode.Mode;
+            QUARALORTrace.DMsg("---- " + kMode.Mode);
         }
 
         // ================================================
