@@ -162,12 +162,12 @@ namespace NetworkManager
                 return;
             }
 
-            String kDocType = m_kBrowser.DocumentType;
+            String sDocType = m_kBrowser.DocumentType;
 
             // A DocumentType matching one of the localized names in m_kFileTypeList is treated as
             // the page failing to load. The list covers the language variants the browser may
             // report.
-            if(m_kFileTypeList.Contains(kDocType))
+            if(m_kFileTypeList.Contains(sDocType))
             {
                 QUARALORTrace.DMsg("Browser Fail");
 
@@ -186,12 +186,12 @@ namespace NetworkManager
                 return;
             }
 
-            HtmlElement kEle = m_kBrowser.Document.GetElementById("speed");
+            HtmlElement kSpeedElement = m_kBrowser.Document.GetElementById("speed");
 
-            if(kEle != null)
+            if(kSpeedElement != null)
             {
-                int iDN = int.Parse(kEle.GetAttribute("result_dn").ToString());
-                int iUP = int.Parse(kEle.GetAttribute("result_up").ToString());
+                int iDN = int.Parse(kSpeedElement.GetAttribute("result_dn").ToString());
+                int iUP = int.Parse(kSpeedElement.GetAttribute("result_up").ToString());
 
                 // The page sets both attributes to nonzero values only when it finishes. Until
                 // then the timer keeps polling once per tick.
